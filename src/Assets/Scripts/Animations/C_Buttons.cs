@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class C_Buttons : MonoBehaviour {
+
+    private RaycastHit m_hit;
+
+	void Update () {
+	    if(Input.GetMouseButtonDown(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), 
+            out m_hit, 15) && m_hit.collider.CompareTag("but"))
+        {
+            m_hit.collider.GetComponent<C_Button>().f_Click();
+        }
+	}
+}

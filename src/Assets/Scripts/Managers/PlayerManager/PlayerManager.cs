@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using UnityEngine;
+using GameData.Enumerators;
+
+namespace GameCore.Managers
+{
+    public class PlayerManager : IManager, IPlayerManager
+    {
+        public bool IsInited { get; set; }
+
+        public void Deactivate()
+        {
+          
+        }
+
+        private List<AnimalTypes> _animalsQueue;
+
+        private AnimalTypes animalToHeal;
+
+        public void Init()
+        {
+           _animalsQueue = new List<AnimalTypes>();
+           
+           RandomInset();
+        }
+
+        public void Update()
+        {
+            
+        }
+        
+        private void RandomInset()
+        {
+            while (_animalsQueue.Count != 4)
+            {
+                AnimalTypes buffer = (AnimalTypes)Random.Range(0,4);
+
+                if (!_animalsQueue.Contains(buffer))
+                {
+                    _animalsQueue.Add(buffer);
+                }
+            }
+        }
+
+        public void HealAnimal()
+        {
+            _animalsQueue.Remove(animalToHeal);
+            _animalsQueue.Add(animalToHeal);
+        }
+
+        public List<AnimalTypes> GetAnimals()
+        {
+            return _animalsQueue;
+        }
+
+        public void RandomizeQueue()
+        { 
+                _animalsQueue.Clear();
+                RandomInset();
+        }
+        
+        public void ChooseAnimal (AnimalTypes type)
+        {
+            animalToHeal = type;
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GameData.Enumerators;
+using GameCore.Services;
+using Main;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace GameCore.Managers
+{
+  public class GameSceneManager : IManager, ISceneManager
+  {
+    public static GameScene me_currentGameScene;
+    public static int i = 0;
+    
+    private GameScene currentGameScene;
+    private IDictionary<GameScene, IAppState> _gameLevels = new Dictionary<GameScene, IAppState>();
+
+    public bool IsInited { get; set; }
+    
+    public void Init()
+    {
+      AddScene(GameScene._1_CHOOSE_LEVEL, new ChooseGameState());
+      AddScene(GameScene.CROCODILE_SCENE, new CrocodileGameState());
+      AddScene(GameScene.HIPPO_SCENE, new GippoGameState());
+      AddScene(GameScene.LION_SCENE, new LionGameState());
+      AddScene(GameScene.GORILLA_SCENE, new GorillaGameState());
+      IsInited = true;
+    }
+
+    private void AddScene(GameScene sceneType, IAppState state)
+    {
+      if (!_gameLevels.ContainsKey(sceneType))
+      {
+        _gameLevels.Add(sceneType, state);
+      }
+    }
+
+    public void Update()
+    {
+        
+    }
+
+    public void Start()
+    {
+        i = 0;
+    }
+
+    public void StartLoadingNewScene(GameScene scene)
+    {
+        Debug.Log( "===============StartLoadingNewScene==========" + scene.ToString() + "===i===="+i );
+
+            if (i == 0)
+            {
+                i++;
+                try
+                {
+                    gmTerminator.gm.gmst_sendMsgToAndroid("u3dToJava_msg", "100");
+                }
+                catch (Exception)
+                {
+                }
+            }
+            else if (i == 1)
+            {
+                i--;
+                try
+                {
+                    gmTerminator.gm.gmst_sendMsgToAndroid("u3dToJava_msg", "101");
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            SceneManager.LoadScene(scene.ToString());
+      }
+
+    public void SceneLoadedEventHandler(Scene scene, LoadSceneMode mode)
+    {
+      try
+      {
+        var getSceneName = (GameScene) Enum.Parse(typeof(GameScene), scene.name);
+
+        currentGameScene = getSceneName;
+        me_currentGameScene = getSceneName;
+
+            if ( me_currentGameScene != GameScene._1_CHOOSE_LEVEL )
+            YManager.InterstitialShow();
+
+            C_Audio.f_PlayMusic(currentGameScene);
+
+        if (_gameLevels.Count == 0)
+        {
+            Init();
+        }
+        
+        if (_gameLevels != null && _gameLevels.Count != 0)
+        {
+            var newState = _gameLevels.FirstOrDefault(x => x.Key == getSceneName).Value;
+            GameApp.Game.Instance.SetState(newState);
+        }
+        else
+        {
+            GameApp.Game.Instance.SetState(new MainMenuState());
+        }
+      }
+      catch (Exception)
+      {
+          GameApp.Game.Instance.SetState(StateSceneConverter.ConvertSceneToState(GameObject.Find("Application").GetComponent<GameApplication>().startedScene));
+      }
+    }
+
+    public GameScene GetCurrentScene()
+    {
+        return currentGameScene;
+    }
+
+
+    public void Deactivate()
+    {
+    }
+  }
+}

@@ -1,0 +1,82 @@
+using System;
+using UnityEngine;
+using CyraTo.Common;
+
+namespace CyraTo.Platforms.Ios
+{
+    /// <summary>
+    /// Приемник событий рекламы из нативного кода платформы
+    /// </summary>
+    public class AdUnitNotifier : AndroidJavaProxy, IAdUnitNotifier
+    {
+        #region Event Handlers
+        public event EventHandler<EventParamsAd> AdLoaded;
+        public event EventHandler<EventParamsAd> AdFailedToLoad;
+        public event EventHandler<EventParamsAd> AdShowing;
+        public event EventHandler<EventParamsAd> AdShowError;
+        public event EventHandler<EventParamsAd> AdClosed;
+        public event EventHandler<EventParamsAd> AdLeavingApp;
+        public event EventHandler<EventParamsAd> AdStarted;
+        public event EventHandler<EventParamsAd> AdRewarded;
+        #endregion
+
+        public int height { get; set; }
+
+        public AdUnitNotifier() : base("com.yovoads.yovoplugin.IAdNotifier")
+        {
+        }
+
+        public int GetBannerHeight()
+        {
+            return height;
+        }
+
+        public void OnBannerHeight(int _height)
+        {
+            height = _height;
+        }
+
+        #region Обработчики событий
+        public void OnAdLoaded(int _network, int _adUnitIndex)
+        {
+            if (AdLoaded != null)
+                AdLoaded(this, new EventParamsAd(_network, AdUnitType.banner, _adUnitIndex));
+        }
+        public void OnAdFailedToLoad(int _network, int _adUnitIndex)
+        {
+            if (AdFailedToLoad != null)
+                AdFailedToLoad(this, new EventParamsAd(_network, AdUnitType.banner, _adUnitIndex));
+        }
+        public void OnAdShowing(int _network, int _adUnitIndex)
+        {
+            if (AdShowing != null)
+                AdShowing(this, new EventParamsAd(_network, AdUnitType.banner, _adUnitIndex));
+        }
+        public void OnAdShowError(int _network, int _adUnitIndex)
+        {
+            if (AdShowError != null)
+                AdShowError(this, new EventParamsAd(_network, AdUnitType.banner, _adUnitIndex));
+        }
+        public void OnAdClosed(int _network, int _adUnitIndex)
+        {
+            if (AdClosed != null)
+                AdClosed(this, new EventParamsAd(_network, AdUnitType.banner, _adUnitIndex));
+        }
+        public void OnAdLeavingApp(int _network, int _adUnitIndex)
+        {
+            if (AdLeavingApp != null)
+                AdLeavingApp(this, new EventParamsAd(_network, AdUnitType.banner, _adUnitIndex));
+        }
+        public void OnAdStarted(int _network, int _adUnitIndex)
+        {
+            if (AdStarted != null)
+                AdStarted(this, new EventParamsAd(_network, AdUnitType.reward, _adUnitIndex));
+        }
+        public void OnAdRewarded(int _network, int _adUnitIndex, string _keyAdmob, string _valueAdmob)
+        {
+            if (AdRewarded != null)
+                AdRewarded(this, new EventParamsAd(_network, AdUnitType.reward, _adUnitIndex));
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using CyraTo.Common;
+
+namespace CyraTo.Platforms.Ios
+{
+    /// <summary>
+    /// Обертка для запросов в нативный код платформы
+    /// </summary>
+    public class SupportExtra : ISupport
+    {
+        private IosBridgeTemp m_client;
+
+        #region Event Handlers
+        public event Action<string>        DialogEscape;
+        public event Action<int, string>   DialogClickBut;
+        public event Action<int>           TryQuitApp;
+        #endregion
+
+        public SupportExtra()
+        {
+            m_client = new IosBridgeTemp();
+        }
+
+        /// <summary>
+        /// Показать всплывающие сообщения
+        /// </summary>
+        /// <param name="_showTime">Продолжительность отображения</param>
+        /// <param name="_message">Комментарий</param>
+        public void ShowToast(int _showTime, string _message)
+        {
+            m_client.ShowToast(_showTime, _message);
+        }
+
+        public void ShowPopups(string _callBackParams, string _title, string _mess, string _butYes)
+        {
+            m_client.ShowPopups(_callBackParams, _title, _mess, _butYes);
+        }
+        public void ShowPopups(string _callBackParams, string _title, string _mess, string _butYes, string _butNo)
+        {
+            m_client.ShowPopups(_callBackParams, _title, _mess, _butYes, _butNo);
+        }
+        public void ShowPopups(string _callBackParams, string _title, string _mess, string _butYes, string _butNo, string _butLaiter)
+        {
+            m_client.ShowPopups(_callBackParams, _title, _mess, _butYes, _butNo, _butLaiter);
+        }
+
+        public void ShowAppTryExit(int _language)
+        {
+            m_client.ShowAppTryExit(_language);
+        }
+
+        #region Обработчики событий
+        public void OnDialogEscape(string _callBackParams)
+        {
+            if (DialogEscape != null)
+                DialogEscape(_callBackParams);
+        }
+        public void OnDialogClickBut(int _butIndex, string _callBackParams)
+        {
+            if (DialogClickBut != null)
+                DialogClickBut(_butIndex, _callBackParams);
+        }
+        public void OnAppTryExit(int _result)
+        {
+            if (TryQuitApp != null)
+                TryQuitApp(_result);
+        }
+        #endregion
+    }
+}

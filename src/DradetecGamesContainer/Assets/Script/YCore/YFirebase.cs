@@ -1,0 +1,28 @@
+using Firebase.Analytics;
+using UnityEngine;
+
+public class YFirebase
+{
+	public YFirebase ()
+	{
+	}
+	
+	public static void Init()
+	{
+		FirebaseAnalytics.LogEvent(FirebaseAnalytics.EventLogin);
+		
+		//自定义事件
+		FirebaseAnalytics.LogEvent("progress",
+		                           "percent", 0.4f);		
+		FirebaseAnalytics.LogEvent(FirebaseAnalytics.EventPostScore, FirebaseAnalytics.ParameterScore, 42);
+		
+		FirebaseAnalytics.LogEvent(FirebaseAnalytics.EventJoinGroup, FirebaseAnalytics.ParameterGroupId, "spoon_welders");
+		
+		Parameter[] LevelUpParameters = {
+		  new Parameter(FirebaseAnalytics.ParameterLevel, 5),
+		  new Parameter(FirebaseAnalytics.ParameterCharacter, "mrspoon"),
+		  new Parameter("hit_accuracy", 3.14f)
+		};
+		FirebaseAnalytics.LogEvent(FirebaseAnalytics.EventLevelUp, LevelUpParameters);		
+	}
+}

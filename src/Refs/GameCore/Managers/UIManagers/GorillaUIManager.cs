@@ -1,0 +1,18 @@
+using GameApp;
+using GameUI;
+
+using static GameData.Enumerators;
+
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace GameCore.Managers
+{
+    public class GorillaUIManager : BaseUIManager
+    {
+        override protected void AddPages()
+        {
+            AddPage<GorillaGamepage>();
+        }
+    }
+}

@@ -87,7 +87,7 @@ namespace GameData
 			}		
 		}
 
-		public static Vector3 GetGameObjectPositions(string name, bool isStartPosition)
+		public static Vector3 GetGameObjectPositions(string name, bool isStartPosition = false)
 		{
 			if (isStartPosition)
 			{

@@ -18,6 +18,8 @@ namespace GameUI
         public MouthController(Transform parent)
         {
             _isMouthOpen = false;
+            _openMouth = parent.Find("Open").gameObject;
+            _openMouthAnim = _openMouth.GetComponent<Animator>();
         }
 
         private void OpenMouth()

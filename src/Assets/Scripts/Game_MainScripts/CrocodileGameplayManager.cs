@@ -1,5 +1,4 @@
-using GameData.Enumerators;
-using GameData.ConstData;
+using static GameData.Enumerators;
 
 namespace GameCore.Managers
 {

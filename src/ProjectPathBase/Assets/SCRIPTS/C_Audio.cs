@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using GameData.Enumerators;
+using static GameData.Enumerators;
 
 public class C_Audio : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using GameCore.Managers;
-using GameData.Enumerators;
+using static GameData.Enumerators;
 
 public class ZondComponent : MonoBehaviour
 {

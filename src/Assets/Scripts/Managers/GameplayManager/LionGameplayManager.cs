@@ -1,5 +1,4 @@
-using GameData.Enumerators;
-using GameCore.Services;
+using static GameData.Enumerators;
 
 namespace GameCore.Managers
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameData.Enumerators;
+using static GameData.Enumerators;
 
 namespace GameCore.Managers
 {

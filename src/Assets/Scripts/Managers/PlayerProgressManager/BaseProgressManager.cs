@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameData.Enumerators;
+using static GameData.Enumerators;
 
 namespace GameCore.Managers 
 {
@@ -99,7 +99,7 @@ namespace GameCore.Managers
             }
             
             _timer.StopTimer(ProgressMotion);
-            _timer.AddTimer(ProgressMotion, null, 0.01f);
+            _timer.AddTimer(ProgressMotion, null, 0.01f, true);
         }
 
         public void SetNextState()

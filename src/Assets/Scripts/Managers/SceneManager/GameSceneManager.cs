@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GameData.Enumerators;
-using GameCore.Services;
+using static GameData.Enumerators;
 using Main;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -140,18 +140,22 @@ public class YManager : MonoBehaviour
 
 	public static void BannerSetGravity( BannerGravity _gravity )
 	{
+		YSDK.BannerSetGravity( _gravity );
 	}
 
 	public static void BannerSetBackground( bool _isShow )
 	{
+		YSDK.BannerSetBackground( _isShow );
 	}
 
 	public static void BannerSetBackgroundColor( Color _color )
 	{
+		YSDK.BannerSetBackgroundColor( "#" + ColorUtility.ToHtmlStringRGBA( _color ) );
 	}
 
 	public static void BannerShow()
 	{
+		YSDK.BannerShow();
 	}
 
 	public static void BannerHide()
@@ -161,6 +165,7 @@ public class YManager : MonoBehaviour
 
 	public static void InterstitialShow()
 	{
+		YSDK.InterstitialShow();
 	}
 
 	public static void InterstitialSetPeriod( int _interstitialPeriodShow )

@@ -1,4 +1,4 @@
-using GameData.Enumerators;
+using static GameData.Enumerators;
 
 namespace GameCore.Managers
 {

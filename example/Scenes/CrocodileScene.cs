@@ -1,0 +1,9 @@
+namespace Example
+{
+    public static class CrocodileScene
+    {
+        public static void Build()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Example
+{
+    public static class GorillaScene
+    {
+        public static void Build()
+        {
+        }
+    }
+}

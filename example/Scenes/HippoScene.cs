@@ -1,0 +1,9 @@
+namespace Example
+{
+    public static class HippoScene
+    {
+        public static void Build()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Example
+{
+    public static class LionScene
+    {
+        public static void Build()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace GameUI
+{
+    public class GorillaGamepage : BaseGamepage
+    {
+        protected override int KaifSound
+        {
+            get { return 41; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace GameUI
+{
+    public class LionGamepage : BaseGamepage
+    {
+        protected override int KaifSound
+        {
+            get { return 27; }
+        }
+    }
+}

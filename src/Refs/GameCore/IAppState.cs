@@ -1,0 +1,7 @@
+namespace GameCore
+{
+    public interface IAppState
+    {
+        void SetState();
+    }
+}

@@ -1,0 +1,9 @@
+namespace GameCore.Managers
+{
+    public interface ICameraFollowFunctionality
+    {
+        bool IsScrollingNow();
+        bool IsFollowing();
+        void SwitchFollowPossibility();
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BorMachineComponent : MonoBehaviour
+{
+    public bool IsUsable { get; set; }
+}

@@ -1,0 +1,4 @@
+// marker of the dragged tools
+public interface IDragComponent
+{
+}

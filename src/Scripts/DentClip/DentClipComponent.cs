@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DentClipComponent : MonoBehaviour
+{
+    public GameObject badToothPart;
+
+    public bool canReturn = true;
+}

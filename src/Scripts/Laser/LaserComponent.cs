@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LaserComponent : MonoBehaviour
+{
+    public bool IsUsable { get; set; }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using Example;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    // Each test starts a fresh game: the game's static state as at the player's start, then the example's boot.
+    public static class TestGame
+    {
+        static List<(FieldInfo field, object value)> _initial;
+
+        public static void Boot(string firstScene = "_1_CHOOSE_LEVEL")
+        {
+            ResetStatics();
+            Scenes.Boot(firstScene);
+        }
+
+        // statics back to their first values; the collections they started with were empty
+        static void ResetStatics()
+        {
+            if (_initial == null)
+            {
+                _initial = new List<(FieldInfo, object)>();
+                foreach (Type type in typeof(GameApp.Game).Assembly.GetTypes())
+                {
+                    if (type.IsGenericTypeDefinition || type.GetCustomAttribute<CompilerGeneratedAttribute>() != null) continue;
+                    RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+                    foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!f.IsLiteral && !f.IsInitOnly) _initial.Add((f, f.GetValue(null)));
+                }
+            }
+            foreach (var (field, value) in _initial)
+            {
+                object fresh = value;
+                if (value is Array array) fresh = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
+                else if (value is ICollection) fresh = Activator.CreateInstance(value.GetType());
+                field.SetValue(null, fresh);
+            }
+        }
+    }
+}

@@ -1,8 +1,100 @@
+using GameApp;
+using GameCore.Model;
+using GameCore.Managers;
+using GameData;
 using UnityEngine;
+using static GameData.Enumerators;
 
+/// <summary>
+/// пинцет: берет остатки еды и бросает их в мусорный лоток
+/// </summary>
 public class PincetComponent : MonoBehaviour
 {
+    //доступен ли пинцет в своей фазе
     public bool IsUsable { get; set; }
 
-    public void SetUsagePossability(bool isPossible) { }
+    //пинцет в руке
+    private bool _isUsagePossible;
+
+    //еда, которую держит пинцет
+    private GameObject _rabbish;
+
+    private GameObject _openSprite;
+    private GameObject _closedSprite;
+
+    private IGameplayManager _gamePlay;
+    private IGamepageFunctionality _gamepage;
+
+    private const string RABBISH = "Rabbish";
+    private const string BIN = "Bin";
+
+    void Start()
+    {
+        _gamePlay = Game.Instance.GetManager<IGameplayManager>();
+        _gamepage = Game.Instance.GetManager<IUIManager>().GetCurrentPage() as IGamepageFunctionality;
+        _openSprite = transform.Find("Open").gameObject;
+        _closedSprite = transform.Find("Closed").gameObject;
+        SetClosed(false);
+
+        PositionHolder.SetPincetPosition(gameObject.transform.localPosition);
+    }
+
+    public void SetUsagePossability(bool isPossible)
+    {
+        _isUsagePossible = isPossible;
+    }
+
+    private void SetClosed(bool isClosed)
+    {
+        _openSprite.SetActive(!isClosed);
+        _closedSprite.SetActive(isClosed);
+    }
+
+    private void OnTriggerStay2D(Collider2D collider)
+    {
+        if (!IsUsable || !_isUsagePossible || _gamePlay.GetCurrentGameState() != GamePhases.PINCET)
+            return;
+
+        if (collider.name == RABBISH && _rabbish == null)
+        {
+            TakeRabbish(collider.gameObject);
+        }
+        else if (collider.name == BIN && _rabbish != null)
+        {
+            DropRabbish(collider.GetComponent<BinComponent>().GetFreePoint());
+        }
+    }
+
+    //берем еду пинцетом
+    private void TakeRabbish(GameObject rabbish)
+    {
+        _rabbish = rabbish;
+        _rabbish.GetComponent<Collider2D>().enabled = false;
+        _rabbish.transform.SetParent(transform, false);
+        _rabbish.transform.localPosition = Vector3.zero;
+        SetClosed(true);
+
+        C_Audio.f_PlayOneShot(9);
+        _gamepage.BinControll(true);
+    }
+
+    //бросаем еду в мусорный лоток
+    private void DropRabbish(HolderPoint point)
+    {
+        if (point != null)
+        {
+            point.IsBusy = true;
+            _rabbish.transform.SetParent(point.Position, false);
+            _rabbish.transform.localPosition = Vector3.zero;
+        }
+        else
+        {
+            _rabbish.SetActive(false);
+        }
+
+        _rabbish = null;
+        SetClosed(false);
+
+        _gamePlay.UpdatePlayerProgress(TypeOfDisease.RABBISH);
+    }
 }

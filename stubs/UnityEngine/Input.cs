@@ -1,6 +1,7 @@
 // Stand-in for Unity's mouse input, camera and screen. The host presses, moves and releases the pointer at a
 // screen point (StandIn.Host); each frame the press reaches the objects under it as Unity delivers it:
-// OnMouseDown / OnMouseUpAsButton to the collider's behaviours, and the EventSystem's pointer and drag handlers.
+// OnMouseDown / OnMouseUpAsButton to the collider's behaviours, and the EventSystem's pointer and drag handlers
+// (a UI image under the point first, then the colliders).
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.EventSystems;
@@ -56,6 +57,10 @@ namespace UnityEngine
             return hits.OrderBy(go => go.transform.position.z).ThenByDescending(go => World._objects.IndexOf(go)).FirstOrDefault();
         }
 
+        // the latest UI image under the screen point, in the space of its canvas (the graphic raycaster's hit)
+        static GameObject UiAt(Vector3 screen) => World._objects.LastOrDefault(go =>
+            go.transform is RectTransform rect && go.GetComponent<UI.Image>() is UI.Image image && image.isActiveAndEnabled && rect.Contains(screen));
+
         static GameObject HandlerOf<T>(GameObject go) where T : class
         {
             for (Transform t = go?.transform; t != null; t = t.parent)
@@ -91,9 +96,10 @@ namespace UnityEngine
                 _pressPosition = _position;
                 _dragging = false;
                 Mouse(hit, "OnMouseDown");
-                _pressTarget = HandlerOf<IPointerDownHandler>(hit) ?? HandlerOf<IPointerUpHandler>(hit);
+                GameObject pointed = UiAt(_position) ?? hit;
+                _pressTarget = HandlerOf<IPointerDownHandler>(pointed) ?? HandlerOf<IPointerUpHandler>(pointed);
                 Execute<IPointerDownHandler>(_pressTarget, h => h.OnPointerDown(data));
-                _dragTarget = HandlerOf<IDragHandler>(hit);
+                _dragTarget = HandlerOf<IDragHandler>(pointed);
             }
             if (_held && !_down && _dragTarget != null)
             {

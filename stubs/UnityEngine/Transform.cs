@@ -1,5 +1,6 @@
 // Stand-in for Unity's Transform and RectTransform: a parent/child tree with position, scale and Euler angles.
 // A child's world position follows its parent's position and scale; rotation does not move children.
+// A RectTransform is a rectangle of Unity's default size (100 x 100) around its position, in its canvas's space.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -120,6 +121,18 @@ namespace UnityEngine
         {
             get => localPosition;
             set => localPosition = new Vector3(value.x, value.y, localPosition.z);
+        }
+
+        internal Vector2 _size = new Vector2(100f, 100f);
+
+        // the screen point falls in the rectangle, through the camera of the canvas it is on
+        internal bool Contains(Vector2 screen)
+        {
+            Canvas canvas = null;
+            for (Transform t = this; t != null && canvas == null; t = t.parent) canvas = t.gameObject.GetComponent<Canvas>();
+            if (canvas == null) return false;
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(this, screen, canvas.worldCamera, out Vector2 local);
+            return System.Math.Abs(local.x) <= _size.x / 2f && System.Math.Abs(local.y) <= _size.y / 2f;
         }
     }
 }

@@ -1,0 +1,210 @@
+using System.Collections.Generic;
+using GameApp;
+using GameCore;
+using GameCore.Managers;
+using GameUI;
+using GameUtilits;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Example.SceneData;
+
+namespace Tests
+{
+    // The helpers placed on scene objects and run by the engine, each on the small scene it needs, built in the booted game
+    public class SceneHelpersTests
+    {
+        // a clinic's UI manager with the one page T
+        class Clinic<T> : BaseUIManager where T : IUIElement
+        {
+            protected override void AddPages() { AddPage<T>(); }
+        }
+
+        // a clinic page whose camera is following the tool in hand
+        class FollowingPage : IUIElement, ICameraFollowFunctionality
+        {
+            public bool Following = true;
+            public void Init() { }
+            public void Show() { }
+            public void Hide() { }
+            public void Update() { }
+            public bool IsScrollingNow() { return true; }
+            public bool IsFollowing() { return Following; }
+            public void SwitchFollowPossibility() { Following = !Following; }
+        }
+
+        static T Page<T>() where T : class => Game.Instance.GetManager<IUIManager>().GetCurrentPage() as T;
+
+        static int Until(System.Func<bool> step)
+        {
+            int frames = 0;
+            for (; !step() && frames < 1000; frames++) Host.Frames(1);
+            return frames;
+        }
+
+        [Fact]
+        public void CameraDragScrollsTheRoomUpToItsBlockPointAndPausesTheFollowMeanwhile()
+        {
+            TestGame.Boot();
+            Obj("Game/BackgroundHolder/Room/LeftBlockPoint", -9.5f);
+            Obj("Game/BackgroundHolder/Room/RightBlockPoint", 15f);
+            Game.Instance.ChangeManager<IUIManager>(new Clinic<FollowingPage>());
+            Transform cam = Camera.main.transform;
+            var drag = cam.gameObject.AddComponent<CameraDrag>();
+            Host.Frames(1);
+            drag.IsDragable = true; // a public switch that no line of the first commit sets
+
+            Host.Press(new Vector2(1200f, 650f));
+            Host.Move(new Vector2(100f, 650f));
+            Host.Frames(60);
+            Assert.False(Page<FollowingPage>().Following);
+            Assert.InRange(cam.position.x, 5.9f, 6.1f);
+            Assert.True(cam.Find("RightCamPoint").position.x < 15f);
+
+            Host.Release();
+            Assert.True(Page<FollowingPage>().Following);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void ItemDragCarriesTheItemWithTheCursorAndPutsItBack()
+        {
+            TestGame.Boot();
+            Obj("Canvas", 640f, 360f, 0f, typeof(RectTransform), typeof(Canvas));
+            Transform cursor = Obj("Canvas/Cursor", 0f, 0f, 0f, typeof(RectTransform)).transform;
+            Transform slot = Obj("Canvas/Slot", 100f, 100f, 0f, typeof(RectTransform)).transform;
+            var item = Obj("Canvas/Slot/Item", 0f, 0f, 0f, typeof(RectTransform), typeof(Image), typeof(CanvasGroup), typeof(ItemDrag)).GetComponent<ItemDrag>();
+            item.Cursor = cursor;
+            item.Canvas = Get<Canvas>("Canvas");
+
+            Host.Press(new Vector2(740f, 460f));
+            Host.Move(new Vector2(300f, 650f));
+            Assert.Equal(cursor, item.transform.parent);
+            Assert.True(cursor.position == new Vector3(300f, 650f, 0f));
+            Assert.False(item.GetComponent<CanvasGroup>().blocksRaycasts);
+
+            Host.Release();
+            Assert.Equal(slot, item.transform.parent);
+            Assert.True(item.GetComponent<CanvasGroup>().blocksRaycasts);
+            Assert.False(item.enabled);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void BorderAutoPutsItsObjectAtItsScreenCornerAtAwake()
+        {
+            TestGame.Boot();
+            GameObject corner = Obj("Corner", 0f, 0f, 2f);
+            corner.SetActive(false);
+            corner.AddComponent<C_BorderAuto>().my_position = TextAnchor.UpperRight;
+            corner.SetActive(true);
+
+            Assert.True(corner.transform.position == new Vector3(5f * 1280f / 720f, 5f, 2f));
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void OutlinesPulseWhenShownAndEachHidesWhenItsPartIsHealed()
+        {
+            TestGame.Boot();
+            var outlines = new C_OutSide[2];
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject o = Obj("Outlines/Outline" + i, 0f, 0f, 0f, typeof(SpriteRenderer), typeof(C_OutSide));
+                outlines[i] = o.GetComponent<C_OutSide>();
+                Set(outlines[i], "mh_spRen", o.GetComponent<SpriteRenderer>());
+            }
+            Set(Obj("Outlines", 0f, 0f, 0f, typeof(C_OutSides)).GetComponent<C_OutSides>(), "mmc_outSides", outlines);
+            var part = Obj("Dirt", 0f, 0f, 0f, typeof(C_OutSidePart)).GetComponent<C_OutSidePart>();
+            Set(part, "mc_outSite", outlines[0]);
+            System.Func<int, float> alpha = i => outlines[i].GetComponent<SpriteRenderer>().color.a;
+            Host.Frames(1);
+            Assert.Equal(0f, alpha(0) + alpha(1));
+
+            C_OutSides.mc_this.f_Show(new List<int> { 0, 1 });
+            Host.Frames(30);
+            float was = alpha(1);
+            Host.Frames(10);
+            Assert.True(alpha(0) > 0f && alpha(1) > 0f && alpha(1) != was);
+
+            part.f_Hide();
+            Host.Frames(30);
+            Assert.Equal(0f, alpha(0));
+            Assert.True(alpha(1) > 0f);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void EffectControllerFadesAnImageInAndOutAndZoomsTheCamera()
+        {
+            TestGame.Boot();
+            var image = Obj("Fade", 0f, 0f, 0f, typeof(Image)).GetComponent<Image>();
+            image.color = new Color(0f, 0f, 0f, 0f);
+            Assert.InRange(Until(() => EffectController.FadeIn(image)), 44, 45); // 1.34 a second
+            Assert.InRange(Until(() => EffectController.FadeOut(image)), 44, 45);
+
+            Camera cam = Camera.main;
+            GameObject background = Obj("Background");
+            Until(() => EffectController.ZoomIn(cam, background, 4.5f));
+            Assert.True(cam.orthographicSize <= 4.5f && background.transform.localScale.x < 0.95f);
+            Until(() => EffectController.ZoomOut(cam, background, 5f));
+            Assert.True(cam.orthographicSize >= 5f && background.transform.localScale.x > 0.95f);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void AlfaControllerFadesASpriteOutAndBackIn()
+        {
+            TestGame.Boot();
+            var dirt = Obj("Dirt", 0f, 0f, 0f, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
+
+            Assert.Equal(3, Until(() => AlfaController.AlfaIn(dirt)));
+            Assert.Equal(0f, dirt.color.a);
+            Assert.Equal(1, Until(() => AlfaController.AlfaOut(dirt, 0.5f)));
+            Assert.Equal(1f, dirt.color.a);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void TheMoverSlidesTheBinInAndOutForTheClinicPage()
+        {
+            TestGame.Boot();
+            Obj("Game/Effect");
+            Obj("Game/LargeCharacter");
+            GameObject bin = Obj("Game/Bin", -9f, -1.5f, 0f, typeof(BinComponent));
+            Game.Instance.ChangeManager<IUIManager>(new Clinic<BaseGamepage>());
+
+            Page<IGamepageFunctionality>().BinControll(true);
+            Host.Frames(90);
+            Assert.InRange(bin.transform.localPosition.x, -3.2f, -3f);
+
+            Page<IGamepageFunctionality>().BinControll(false);
+            Host.Frames(90);
+            Assert.InRange(bin.transform.localPosition.x, -9f, -8.8f);
+            Assert.False(bin.activeSelf);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void IdleAnimationsPlayEveryThreeSecondsUntilStopped()
+        {
+            TestGame.Boot();
+            var brows = Obj("Head/Brows", 0f, 0f, 0f, typeof(Animator)).GetComponent<Animator>();
+            var body = Obj("Body", 0f, 0f, 0f, typeof(Animator)).GetComponent<Animator>();
+            var idle = new BaseAnimationController();
+            idle.AddAnimators(new[] { brows, body });
+            System.Func<int> played = () => Host.Triggers(brows).Count + Host.Triggers(body).Count;
+
+            idle.StartPlayAnim();
+            Host.Frames(600);
+            Assert.Equal(3, played());
+            Assert.All(Host.Triggers(brows), t => Assert.Equal("PlayAnim", t));
+
+            idle.StopPlayAnim();
+            Host.Frames(240);
+            Assert.Equal(3, played());
+            Assert.Empty(Host.Exceptions);
+        }
+    }
+}

@@ -27,6 +27,8 @@ namespace Example
             Say("loading the first scene _1_CHOOSE_LEVEL");
             Scenes.Boot();
             Say(State() + ", playing " + GameObject.Find("au_music").GetComponent<AudioSource>().isPlaying);
+            Say("services at boot: ad SDK " + string.Join(", ", Host.AndroidCalls.Select(c => c.method).Where(m => char.IsUpper(m[0])))
+                + "; analytics " + string.Join(", ", Host.AnalyticsEvents.Select(e => e.Substring(0, e.IndexOf('(')))));
 
             var treated = new List<AnimalTypes>();
             while (treated.Count < 4)

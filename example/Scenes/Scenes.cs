@@ -1,6 +1,8 @@
+using Main;
 using StandIn;
 using UnityEngine;
 using static Example.SceneData;
+using static GameData.Enumerators;
 
 namespace Example
 {
@@ -9,7 +11,7 @@ namespace Example
     {
         public static void Register()
         {
-            Host.AddScene("_0_MAIN_MENU", MainMenu);
+            Host.AddScene("MainMenu", MainMenu);
             Host.AddScene("LOADING", () => MainCamera());
             Host.AddScene("_1_CHOOSE_LEVEL", ChooseLevelScene.Build);
             Host.AddScene("CROCODILE_SCENE", CrocodileScene.Build);
@@ -18,8 +20,11 @@ namespace Example
             Host.AddScene("GORILLA_SCENE", GorillaScene.Build);
         }
 
+        // the main menu, a scene the game starts on: no state is registered for _0_MAIN_MENU (as for LOADING), so the
+        // scene is named outside GameScene and gets the state of its Application's startedScene
         static void MainMenu()
         {
+            Set(Obj("Application", 0, 0, 0, typeof(GameApplication)).GetComponent<GameApplication>(), "startedScene", GameScene._0_MAIN_MENU);
             MainCamera();
             Box("MainMenu/PlayButton", 0f, 0f, 3f, 2f, typeof(ButtonHandlerComponent));
         }

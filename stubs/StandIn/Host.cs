@@ -21,6 +21,7 @@ namespace StandIn
             Time.time = 0f;
             Application._quit = false;
             Firebase.Analytics.FirebaseAnalytics._events.Clear();
+            AndroidJavaObject._calls.Clear();
         }
 
         public static void AddScene(string name, Action build) => SceneManager._builders[name] = build;
@@ -59,6 +60,7 @@ namespace StandIn
         public static string ActiveScene => SceneManager._active.name;
         public static bool QuitCalled => Application._quit;
         public static IReadOnlyList<Exception> Exceptions => World._exceptions;
+        public static IReadOnlyList<(string method, object[] args)> AndroidCalls => AndroidJavaObject._calls;
         public static IReadOnlyList<string> AnalyticsEvents => Firebase.Analytics.FirebaseAnalytics._events;
         public static IReadOnlyList<string> Triggers(Animator animator) => animator._triggers;
         public static int Integer(Animator animator, string name) => animator._integers.TryGetValue(name, out int v) ? v : 0;

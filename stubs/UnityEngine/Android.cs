@@ -1,6 +1,7 @@
 // Stand-in for Unity's Android bridge (AndroidJavaClass, AndroidJavaObject, AndroidJavaProxy). There is no Android
-// device here: every call is logged; a call typed AndroidJavaObject answers a new stand-in object, others the
-// default value.
+// device here: every call is logged and kept for the host; a call typed AndroidJavaObject answers a new stand-in
+// object, others the default value.
+using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -8,6 +9,7 @@ namespace UnityEngine
     public class AndroidJavaObject
     {
         protected readonly string _className;
+        internal static readonly List<(string method, object[] args)> _calls = new List<(string, object[])>();
 
         public AndroidJavaObject(string className, params object[] args)
         {
@@ -21,8 +23,11 @@ namespace UnityEngine
             _className = answeredBy;
         }
 
-        protected void Log(string method, object[] args) =>
+        protected void Log(string method, object[] args)
+        {
+            _calls.Add((method, args));
             Debug.Log("Android <> " + _className + "." + method + "(" + string.Join(", ", (args ?? new object[0]).Select(Show)) + ")");
+        }
 
         static string Show(object a) => a switch
         {

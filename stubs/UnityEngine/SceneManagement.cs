@@ -70,6 +70,8 @@ namespace UnityEngine.SceneManagement
             {
                 World.Report(e);
             }
+            // an object that destroyed itself while waking (a second singleton) is gone before its Start
+            World.DestroyPending();
         }
     }
 }

@@ -31,6 +31,12 @@ public abstract class RubbingToolComponent : MonoBehaviour
         get { return true; }
     }
 
+    // сколько альфы снимает один шаг
+    protected virtual float Rate
+    {
+        get { return 0.01f; }
+    }
+
     protected virtual void Start()
     {
         _gamePlay = Game.Instance.GetManager<IGameplayManager>();
@@ -72,7 +78,7 @@ public abstract class RubbingToolComponent : MonoBehaviour
         C_Audio.f_PlayPeriod();
         _gamePlay.UpdatePlayerProgress(Disease);
 
-        if (AlfaController.AlfaIn(_cacheCollision.GetComponent<SpriteRenderer>(), 0.01f))
+        if (AlfaController.AlfaIn(_cacheCollision.GetComponent<SpriteRenderer>(), Rate))
         {
             var gamePage = Game.Instance.GetManager<IUIManager>().GetCurrentPage() as IGamepageFunctionality;
             gamePage.PlayEffect(_cacheCollision.transform.position);

@@ -18,25 +18,11 @@ namespace Tests
 
         static string Music => GameObject.Find("au_music").GetComponent<AudioSource>().clip.name;
 
-        // the lion's clinic from the example; while it is still empty, the objects the lion's state reads at its start
-        static void LionClinic()
-        {
-            LionScene.Build();
-            if (GameObject.Find("Game") != null) return;
-            MainCamera();
-            Obj("Game/Effect");
-            Obj("Game/Bin");
-            Obj("Game/LargeCharacter");
-            Obj("Game/ProgressBarHolder/ProgressBar/progressIconBg/Icon", 0, 0, 0, typeof(SpriteRenderer));
-            Obj("Game/ProgressBarHolder/ProgressBar/progressBar_value");
-        }
-
         [Fact]
         public void ATapOnAShownPatientLoadsItsSceneWithItsStateAndMusic()
         {
             UnityEngine.Random.InitState(7);
             TestGame.Boot();
-            Host.AddScene("LION_SCENE", LionClinic);
             Assert.Equal(new[] { AnimalTypes.LION, AnimalTypes.GORILLA }, Shown());
 
             Tap(GameObject.Find("ChooseLevel/Animals/LION"));

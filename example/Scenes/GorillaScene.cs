@@ -84,7 +84,7 @@ namespace Example
             Obj(OPEN + "/Teeth/" + row + "/" + number + "/Brecket", 0f, 0f, 0f, typeof(SpriteRenderer)).SetActive(false);
         }
 
-        static void Say(string line) => Console.WriteLine("[gorilla] " + line);
+        static void Say(string line) => Console.WriteLine("[host] gorilla: " + line);
 
         static GameObject Find(string path) => GameObject.Find("Game/" + path);
 

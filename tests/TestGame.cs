@@ -21,7 +21,7 @@ namespace Tests
             Scenes.Boot(firstScene);
         }
 
-        // statics back to their first values; the collections they started with were empty
+        // statics back to their first values, collections with their first contents
         static void ResetStatics()
         {
             if (_initial == null)
@@ -32,16 +32,14 @@ namespace Tests
                     if (type.IsGenericTypeDefinition || type.GetCustomAttribute<CompilerGeneratedAttribute>() != null) continue;
                     RuntimeHelpers.RunClassConstructor(type.TypeHandle);
                     foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!f.IsLiteral && !f.IsInitOnly) _initial.Add((f, f.GetValue(null)));
+                        if (!f.IsLiteral && !f.IsInitOnly) _initial.Add((f, Copy(f.GetValue(null))));
                 }
             }
-            foreach (var (field, value) in _initial)
-            {
-                object fresh = value;
-                if (value is Array array) fresh = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
-                else if (value is ICollection) fresh = Activator.CreateInstance(value.GetType());
-                field.SetValue(null, fresh);
-            }
+            foreach (var (field, value) in _initial) field.SetValue(null, Copy(value));
         }
+
+        // a collection anew with its first contents
+        static object Copy(object value) =>
+            value is Array array ? array.Clone() : value is ICollection ? Activator.CreateInstance(value.GetType(), value) : value;
     }
 }

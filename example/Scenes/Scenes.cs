@@ -9,13 +9,13 @@ namespace Example
     {
         public static void Register()
         {
-            Host.AddScene("_0_MAIN_MENU", MainMenu);
-            Host.AddScene("LOADING", () => MainCamera());
-            Host.AddScene("_1_CHOOSE_LEVEL", ChooseLevelScene.Build);
-            Host.AddScene("CROCODILE_SCENE", CrocodileScene.Build);
-            Host.AddScene("LION_SCENE", LionScene.Build);
-            Host.AddScene("HIPPO_SCENE", HippoScene.Build);
-            Host.AddScene("GORILLA_SCENE", GorillaScene.Build);
+            Host.AddScene("_0_MAIN_MENU", NewScene(MainMenu));
+            Host.AddScene("LOADING", NewScene(() => MainCamera()));
+            Host.AddScene("_1_CHOOSE_LEVEL", NewScene(ChooseLevelScene.Build));
+            Host.AddScene("CROCODILE_SCENE", NewScene(CrocodileScene.Build));
+            Host.AddScene("LION_SCENE", NewScene(LionScene.Build));
+            Host.AddScene("HIPPO_SCENE", NewScene(HippoScene.Build));
+            Host.AddScene("GORILLA_SCENE", NewScene(GorillaScene.Build));
         }
 
         static void MainMenu()

@@ -1,6 +1,18 @@
-using UnityEngine;
+using GameData;
+using static GameData.Enumerators;
 
-public class BorMachineComponent : MonoBehaviour
+/// <summary>
+/// бормашина: высверливает кариес, сбрасывая альфу
+/// </summary>
+public class BorMachineComponent : RubbingToolComponent
 {
-    public bool IsUsable { get; set; }
+    protected override GamePhases Phase { get { return GamePhases.BORMACHINE; } }
+    protected override string TargetName { get { return "CariesPart2"; } }
+    protected override TypeOfDisease Disease { get { return TypeOfDisease.CARIES_PART_2; } }
+
+    protected override void Start()
+    {
+        base.Start();
+        PositionHolder.SetBormachinePosition(gameObject.transform.parent.localPosition);
+    }
 }

@@ -133,6 +133,7 @@ namespace Example
                 Vector3 at = GameObject.Find(OPEN + "/Teeth/" + tooth).transform.position;
                 points.Add(new Vector3(at.x, 0f, 0f));
                 points.Add(at);
+                points.Add(new Vector3(at.x, 0f, 0f));
             }
             Drag(Find("Table_Third/Breckets"), points, 30);
         }

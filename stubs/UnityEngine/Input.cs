@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Input
     {
-        static Vector3 _position, _pendingPosition;
+        static Vector3 _position, _pendingPosition, _lastPosition;
         static bool _held, _pendingHeld, _down, _up;
 
         // pointer state of the press being dispatched
@@ -39,6 +39,7 @@ namespace UnityEngine
 
         internal static void BeginFrame()
         {
+            _lastPosition = _position;
             _down = _pendingHeld && !_held;
             _up = !_pendingHeld && _held;
             _held = _pendingHeld;
@@ -101,7 +102,8 @@ namespace UnityEngine
                 Execute<IPointerDownHandler>(_pressTarget, h => h.OnPointerDown(data));
                 _dragTarget = HandlerOf<IDragHandler>(pointed);
             }
-            if (_held && !_down && _dragTarget != null)
+            // drag events come only while the pointer moves, as the EventSystem sends them
+            if (_held && !_down && _dragTarget != null && _position != _lastPosition)
             {
                 if (!_dragging && (_position - _pressPosition).magnitude >= DRAG_THRESHOLD)
                 {

@@ -9,14 +9,17 @@ namespace Example
     {
         public static void Register()
         {
-            Host.AddScene("_0_MAIN_MENU", MainMenu);
-            Host.AddScene("LOADING", () => MainCamera());
-            Host.AddScene("_1_CHOOSE_LEVEL", ChooseLevelScene.Build);
-            Host.AddScene("CROCODILE_SCENE", CrocodileScene.Build);
-            Host.AddScene("LION_SCENE", LionScene.Build);
-            Host.AddScene("HIPPO_SCENE", HippoScene.Build);
-            Host.AddScene("GORILLA_SCENE", GorillaScene.Build);
+            Add("_0_MAIN_MENU", MainMenu);
+            Add("LOADING", () => MainCamera());
+            Add("_1_CHOOSE_LEVEL", ChooseLevelScene.Build);
+            Add("CROCODILE_SCENE", CrocodileScene.Build);
+            Add("LION_SCENE", LionScene.Build);
+            Add("HIPPO_SCENE", HippoScene.Build);
+            Add("GORILLA_SCENE", GorillaScene.Build);
         }
+
+        // each load makes its scene's objects anew, as Unity does: the objects kept from an earlier scene are not reused
+        static void Add(string name, System.Action build) => Host.AddScene(name, () => { SceneData.Forget(); build(); });
 
         static void MainMenu()
         {

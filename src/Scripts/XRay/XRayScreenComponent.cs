@@ -62,7 +62,7 @@ public class XRayScreenComponent : MonoBehaviour
 
     private void OnTriggerStay2D(Collider2D collider)
     {
-        if (_canBeUsed)
+        if (_canBeUsed && !_isUsed)
         {
             transform.parent.GetComponent<DragHandler>().isDragActive = false;
             anim.SetTrigger("PlayAnim");

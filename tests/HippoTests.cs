@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using System.Linq;
+using Example;
+using GameApp;
+using GameCore.Managers;
+using StandIn;
+using UnityEngine;
+using Xunit;
+using static GameData.Enumerators;
+
+namespace Tests
+{
+    public class HippoTests
+    {
+        static Transform StartHippo()
+        {
+            TestGame.Boot();
+            Game.Instance.GetManager<ISceneManager>().StartLoadingNewScene(GameScene.HIPPO_SCENE);
+            Host.Frames(2);
+            return GameObject.Find("Game").transform;
+        }
+
+        // the host's hands up to the moment the tool's icon shows
+        static void PlayUntil(string tool)
+        {
+            foreach (string shown in HippoScene.Steps())
+                if (shown == tool) return;
+        }
+
+        static GamePhases Phase => Game.Instance.GetManager<IGameplayManager>().GetCurrentGameState();
+
+        [Fact]
+        public void TheHippoIsTreatedToTheEndToolAfterTool()
+        {
+            Transform game = StartHippo();
+            Animator mouth = game.Find("LargeCharacter/Head/Mouth/Open").GetComponent<Animator>();
+            SpriteRenderer icon = game.Find("ProgressBarHolder/ProgressBar/progressIconBg/Icon").GetComponent<SpriteRenderer>();
+
+            var shown = HippoScene.Steps().Select(tool => icon.sprite.name).ToList();
+            Host.Frames(600);
+
+            Assert.Equal(new[] { "Toothbrush_Gippo", "Ultraviolettool", "StoneTool", "XrayScreen", "Syringe", "Knife", "Tampon", "Spray" }
+                .Select(tool => "ToolsIcons/" + tool), shown);
+            Assert.Equal(2, Host.Integer(mouth, "Play"));
+            Assert.Equal("_1_CHOOSE_LEVEL", Host.ActiveScene);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void TheXrayMachineTappedOutsideItsPhaseDoesNothing()
+        {
+            Transform game = StartHippo();
+            GameObject xRay = game.Find("Xray").gameObject, screen = game.Find("XrayScreen").gameObject;
+            Host.Frames(120);
+
+            // the machine shown while the teeth are brushed
+            xRay.SetActive(true);
+            xRay.transform.localPosition = new Vector3(1f, 2f, 0f);
+            Host.Frames(2);
+            SceneData.Tap(xRay);
+            Host.Frames(120);
+            Assert.Equal(GamePhases.TOOTH_BRUSH, Phase);
+            Assert.False(screen.activeSelf);
+
+            // its tap in the X-ray phase still brings the screen, and the scan is done
+            PlayUntil("Syringe");
+            Assert.Equal(GamePhases.INJECTION, Phase);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void AUsedTamponCleansNoMoreAndGoesToTheBinWhenLaidOnIt()
+        {
+            Transform game = StartHippo();
+            PlayUntil("Tampon");
+            GameObject tampon = GameObject.Find("Game/Table_Fourth/TamponBasket/Tampon");
+            SpriteRenderer pus = game.Find("LargeCharacter/Pus").GetComponent<SpriteRenderer>();
+
+            // held on the pus far longer than it takes to use it up
+            SceneData.Drag(tampon, new[] { pus.transform.position }, 180, false);
+            Assert.True(tampon.transform.Find("Used").GetComponent<SpriteRenderer>().enabled);
+            Assert.Equal(0.7f, pus.color.a, 4);
+
+            Host.Move(SceneData.ScreenOf(new Vector3(-3f, -1.5f)));
+            Host.Frames(120);
+            Host.Release();
+            Host.Frames(60);
+            Assert.Equal(game.Find("Bin"), tampon.transform.parent.parent);
+            Assert.False(tampon.GetComponent<DragHandler>().enabled);
+            Assert.Equal(0.7f, pus.color.a, 4);
+            Assert.Empty(Host.Exceptions);
+        }
+    }
+}

@@ -1,5 +1,4 @@
 using GameApp;
-using GameCore.Model;
 using GameCore.Managers;
 using GameData;
 using UnityEngine;
@@ -56,7 +55,7 @@ public class DentClipComponent : MonoBehaviour
         }
         else if (badToothPart != null && collider.name == BIN)
         {
-            DropTooth(collider.GetComponent<BinComponent>().GetFreePoint());
+            DropTooth(collider.GetComponent<BinComponent>());
         }
     }
 
@@ -82,18 +81,9 @@ public class DentClipComponent : MonoBehaviour
     }
 
     //бросаем зуб в мусорный лоток
-    private void DropTooth(HolderPoint point)
+    private void DropTooth(BinComponent bin)
     {
-        if (point != null)
-        {
-            point.IsBusy = true;
-            badToothPart.transform.SetParent(point.Position, false);
-            badToothPart.transform.localPosition = Vector3.zero;
-        }
-        else
-        {
-            badToothPart.SetActive(false);
-        }
+        bin.PutInFreePoint(badToothPart);
 
         badToothPart = null;
         canReturn = true;

@@ -1,5 +1,4 @@
 using GameApp;
-using GameCore.Model;
 using GameCore.Managers;
 using GameData;
 using UnityEngine;
@@ -61,7 +60,7 @@ public class PincetComponent : MonoBehaviour
         }
         else if (collider.name == BIN && _rabbish != null)
         {
-            DropRabbish(collider.GetComponent<BinComponent>().GetFreePoint());
+            DropRabbish(collider.GetComponent<BinComponent>());
         }
     }
 
@@ -79,18 +78,9 @@ public class PincetComponent : MonoBehaviour
     }
 
     //бросаем еду в мусорный лоток
-    private void DropRabbish(HolderPoint point)
+    private void DropRabbish(BinComponent bin)
     {
-        if (point != null)
-        {
-            point.IsBusy = true;
-            _rabbish.transform.SetParent(point.Position, false);
-            _rabbish.transform.localPosition = Vector3.zero;
-        }
-        else
-        {
-            _rabbish.SetActive(false);
-        }
+        bin.PutInFreePoint(_rabbish);
 
         _rabbish = null;
         SetClosed(false);

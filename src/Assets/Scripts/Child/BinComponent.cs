@@ -24,6 +24,21 @@ public class BinComponent : MonoBehaviour
         return point;
     }
 
+    //кладем предмет в свободную ячейку лотка, а если ее нет, он исчезает
+    public void PutInFreePoint(GameObject item)
+    {
+        var point = GetFreePoint();
+        if (point == null)
+        {
+            item.SetActive(false);
+            return;
+        }
+
+        point.IsBusy = true;
+        item.transform.SetParent(point.Position, false);
+        item.transform.localPosition = Vector3.zero;
+    }
+
     public void ClearBinHolderPositionData()
     {
         if (_holderPoints == null)

@@ -58,6 +58,44 @@ namespace GameUI
             }
         }
 
+        #region Tables
+
+        //стол из параметров поднимается снизу
+        protected void SetTableToGamePosition(object[] obj)
+        {
+            var table = (GameObject)obj[0];
+
+            if (!table.activeInHierarchy)
+            {
+                table.SetActive(true);
+            }
+
+            if (_mover.ShowObjectBottomToTop(table.transform))
+            {
+                _timer.StopTimer(SetTableToGamePosition);
+                TableArrived(table);
+            }
+        }
+
+        //стол из параметров уходит вниз
+        protected void SetTableToStartPosition(object[] obj)
+        {
+            var table = (GameObject)obj[0];
+
+            if (_mover.HideObjectTopToBottom(table.transform))
+            {
+                _timer.StopTimer(SetTableToStartPosition);
+
+                table.SetActive(false);
+            }
+        }
+
+        protected virtual void TableArrived(GameObject table)
+        {
+        }
+
+        #endregion
+
         #region Bin
 
         public void BinControll(bool isShow)

@@ -83,37 +83,12 @@ namespace GameUI
             _timer.AddTimer(SetTableToGamePosition, new object[] { _firstTable }, 0.01f, true);
         }
 
-        // one table comes up at a time
-        void SetTableToGamePosition(object[] obj)
+        // the knife's icon comes with the end of the injection
+        protected override void TableArrived(GameObject table)
         {
-            var table = obj[0] as GameObject;
-
-            if (!table.activeInHierarchy)
+            if (table != _thirdTable)
             {
-                table.SetActive(true);
-            }
-
-            if (_mover.ShowObjectBottomToTop(table.transform))
-            {
-                _timer.StopTimer(SetTableToGamePosition);
-
-                // the knife's icon comes with the end of the injection
-                if (table != _thirdTable)
-                {
-                    _progress.SetNextState();
-                }
-            }
-        }
-
-        void SetTableToStartPosition(object[] obj)
-        {
-            var table = obj[0] as GameObject;
-
-            if (_mover.HideObjectTopToBottom(table.transform))
-            {
-                _timer.StopTimer(SetTableToStartPosition);
-
-                table.SetActive(false);
+                _progress.SetNextState();
             }
         }
 

@@ -68,35 +68,6 @@ namespace GameUI
             _progress.SetNextState();
         }
 
-        // obj[0] - the table to show
-        void SetTableToGamePosition(object[] obj)
-        {
-            var table = (GameObject)obj[0];
-
-            if (!table.activeInHierarchy)
-            {
-                table.SetActive(true);
-            }
-
-            if (_mover.ShowObjectBottomToTop(table.transform))
-            {
-                _timer.StopTimer(SetTableToGamePosition);
-            }
-        }
-
-        // obj[0] - the table to hide
-        void SetTableToStartPosition(object[] obj)
-        {
-            var table = (GameObject)obj[0];
-
-            if (_mover.HideObjectTopToBottom(table.transform))
-            {
-                _timer.StopTimer(SetTableToStartPosition);
-
-                table.SetActive(false);
-            }
-        }
-
         // the table of the part gone, the next one comes with its first tool
         void ChangeTables(GameObject passedTable, GameObject nextTable)
         {

@@ -79,35 +79,6 @@ namespace GameUI
             _progress.SetNextState();
         }
 
-        //стол из параметров поднимается снизу
-        void SetTableToGamePosition(object[] parameters)
-        {
-            var table = (GameObject)parameters[0];
-
-            if (!table.activeInHierarchy)
-            {
-                table.SetActive(true);
-            }
-
-            if (_mover.ShowObjectBottomToTop(table.transform))
-            {
-                _timer.StopTimer(SetTableToGamePosition);
-            }
-        }
-
-        //стол из параметров уходит вниз
-        void SetTableToStartPosition(object[] parameters)
-        {
-            var table = (GameObject)parameters[0];
-
-            if (_mover.HideObjectTopToBottom(table.transform))
-            {
-                _timer.StopTimer(SetTableToStartPosition);
-
-                table.SetActive(false);
-            }
-        }
-
         //использованный стол уходит, следующий приходит
         void ChangeTables(GameObject usedTable, GameObject nextTable)
         {

@@ -1,21 +1,7 @@
-using UnityEngine;
-
 namespace GameUI
 {
-    internal class CrocodileController : BaseAnimalController
+    // the crocodile has the lion's parts: body, eyes and mouth
+    internal class CrocodileController : LionController
     {
-        public CrocodileController() { }
-
-        public override void Init(Transform parent)
-        {
-            var largeCharacter = parent.Find("LargeCharacter");
-            _body = largeCharacter.Find("Body");
-
-            var head = largeCharacter.Find("Head");
-            _eyeController = new EyeController(head.Find("Eyes"));
-            _mouthController = new MouthController(head.Find("Mouth"));
-
-            AddMotion();
-        }
     }
 }

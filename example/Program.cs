@@ -26,6 +26,8 @@ namespace Example
             UnityEngine.Random.InitState(args.Length > 0 ? int.Parse(args[0]) : 7);
             Say("loading the first scene _1_CHOOSE_LEVEL");
             Scenes.Boot();
+            Say("game initialised: timer " + Game.Instance.GetManager<ITimerManager>().IsInited + ", scene " + Game.Instance.GetManager<ISceneManager>().IsInited
+                + ", _YManager " + (GameObject.Find("_YManager") != null));
             Say(State() + ", playing " + GameObject.Find("au_music").GetComponent<AudioSource>().isPlaying);
             Say("services at boot: ad SDK " + string.Join(", ", Host.AndroidCalls.Select(c => c.method).Where(m => char.IsUpper(m[0])))
                 + "; analytics " + string.Join(", ", Host.AnalyticsEvents.Select(e => e.Substring(0, e.IndexOf('(')))));

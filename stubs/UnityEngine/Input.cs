@@ -142,7 +142,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
 
         // the enabled camera tagged MainCamera
         public static Camera main =>

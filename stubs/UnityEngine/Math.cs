@@ -43,8 +43,6 @@ namespace UnityEngine
             return current + d / dist * maxDistanceDelta;
         }
 
-        public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
 
@@ -56,9 +54,6 @@ namespace UnityEngine
         public float x, y;
 
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-
-        public static Vector2 zero => new Vector2(0, 0);
-        public static Vector2 one => new Vector2(1, 1);
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
@@ -112,7 +107,5 @@ namespace UnityEngine
 
         // max exclusive, as Unity's int overload
         public static int Range(int min, int max) => max <= min ? min : _random.Next(min, max);
-
-        public static float Range(float min, float max) => min + (float)_random.NextDouble() * (max - min);
     }
 }

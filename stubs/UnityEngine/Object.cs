@@ -71,8 +71,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public GameObject gameObject => this;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -159,9 +157,7 @@ namespace UnityEngine
         public string tag { get => _gameObject.tag; set => _gameObject.tag = value; }
 
         public T GetComponent<T>() => _gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => _gameObject.GetComponent(type);
         public bool CompareTag(string t) => _gameObject.CompareTag(t);
-        public void SendMessage(string methodName, object value = null) => _gameObject.SendMessage(methodName, value);
 
         internal virtual void OnHierarchyDeactivated() { }
     }

@@ -20,7 +20,7 @@ namespace UnityEngine
     {
         public Vector2 offset;
 
-        internal virtual Vector2 HalfSize => Vector2.zero;
+        internal virtual Vector2 HalfSize => new Vector2(0f, 0f);
 
         internal bool Active => enabled && !_destroyed && gameObject.activeInHierarchy;
 
@@ -42,7 +42,7 @@ namespace UnityEngine
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1f, 1f);
 
         internal override Vector2 HalfSize
         {

@@ -13,7 +13,7 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public static class SceneManager
     {
@@ -22,8 +22,6 @@ namespace UnityEngine.SceneManagement
         internal static readonly Dictionary<string, Action> _builders = new Dictionary<string, Action>();
         static string _pending;
         internal static Scene _active;
-
-        public static Scene GetActiveScene() => _active;
 
         public static void LoadScene(string sceneName)
         {

@@ -60,6 +60,20 @@ namespace GameUI
 
         #region Tables
 
+        //пациент оживает, первый стол поднимается снизу
+        protected void ShowFirstTable(GameObject table, params string[] animators)
+        {
+            foreach (string animator in animators)
+            {
+                _animController.AddAnimators(new Animator[] { _largeCharacter.transform.Find(animator).GetComponent<Animator>() });
+            }
+            _animController.StartPlayAnim();
+
+            C_Audio.f_PlayOneShot(5);
+
+            _timer.AddTimer(SetTableToGamePosition, new object[] { table }, 0.01f, true);
+        }
+
         //стол из параметров поднимается снизу
         protected void SetTableToGamePosition(object[] obj)
         {

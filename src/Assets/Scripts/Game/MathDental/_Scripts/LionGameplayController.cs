@@ -52,29 +52,11 @@ namespace GameUI
             _timer.AddTimer(ShowFirstTableTimerStarter, null, 0.8f, false);
         }
 
-        #region Animations Control
-
-        void InitAnimations()
-        {
-            _animController.AddAnimators(new Animator[]
-            {
-                _largeCharacter.transform.Find("Head/Eyes").GetComponent<Animator>(),
-                _largeCharacter.transform.Find("Body").GetComponent<Animator>()
-            });
-        }
-
-        #endregion
-
         #region Get To Start Position
 
         void ShowFirstTableTimerStarter(object obj)
         {
-            InitAnimations();
-
-            C_Audio.f_PlayOneShot(5);
-
-            _timer.AddTimer(SetTableToGamePosition, new object[] { _firstTable }, 0.01f, true);
-            _animController.StartPlayAnim();
+            ShowFirstTable(_firstTable, "Head/Eyes", "Body");
 
             _progress.SetNextState();
         }

@@ -23,9 +23,7 @@ namespace Tests
         // the crocodile's clinic loaded as its page loads it, the brush made usable
         static void LoadCrocodile()
         {
-            TestGame.Boot();
-            Game.Instance.GetManager<ISceneManager>().StartLoadingNewScene(GameScene.CROCODILE_SCENE);
-            Host.Frames(1);
+            TestGame.OpenClinic(GameScene.CROCODILE_SCENE);
             WaitFor(() => Game_("Table_First/Toothbrush/ToothbrashPointer").GetComponent<BrushComponent>().IsUsable);
             Host.Frames(60);
         }

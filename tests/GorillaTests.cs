@@ -15,9 +15,8 @@ namespace Tests
 
         static void OpenClinic()
         {
-            TestGame.Boot();
-            Game.Instance.GetManager<ISceneManager>().StartLoadingNewScene(GameScene.GORILLA_SCENE);
-            Host.Frames(200);
+            TestGame.OpenClinic(GameScene.GORILLA_SCENE);
+            Host.Frames(199);
         }
 
         [Fact]

@@ -14,9 +14,8 @@ namespace Tests
     {
         static Transform StartHippo()
         {
-            TestGame.Boot();
-            Game.Instance.GetManager<ISceneManager>().StartLoadingNewScene(GameScene.HIPPO_SCENE);
-            Host.Frames(2);
+            TestGame.OpenClinic(GameScene.HIPPO_SCENE);
+            Host.Frames(1);
             return GameObject.Find("Game").transform;
         }
 

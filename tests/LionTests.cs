@@ -17,9 +17,8 @@ namespace Tests
         // the lion's clinic, loaded through the game
         static void LoadLion()
         {
-            TestGame.Boot();
-            Game.Instance.GetManager<ISceneManager>().StartLoadingNewScene(GameScene.LION_SCENE);
-            Host.Frames(2);
+            TestGame.OpenClinic(GameScene.LION_SCENE);
+            Host.Frames(1);
         }
 
         [Fact]

@@ -21,6 +21,14 @@ namespace Tests
             Scenes.Boot(firstScene);
         }
 
+        // a clinic loaded through the game, as the choose-level page loads it
+        public static void OpenClinic(GameData.Enumerators.GameScene scene)
+        {
+            Boot();
+            GameApp.Game.Instance.GetManager<GameCore.Managers.ISceneManager>().StartLoadingNewScene(scene);
+            StandIn.Host.Frames(1);
+        }
+
         // statics back to their first values, collections with their first contents
         static void ResetStatics()
         {

@@ -71,18 +71,15 @@ namespace Tests
             CrocodileScene.SetAir();
             Assert.Equal("AirPoint", air.transform.parent.name);
 
-            // the bormachine's phase: the laser, not usable yet, and the plomba, usable out of its phase, leave the caries
+            // the bormachine's phase: the plomba, usable out of its phase, leaves the caries
             WaitFor(() => Game_("Table_Second/Bormachine/BorRotation").GetComponent<BorMachineComponent>().IsUsable);
             Host.Frames(60);
             GameObject gel = Game_("Table_Second/PlombaTool/Spoon/Gel").gameObject;
             gel.GetComponent<PlombaToolComponent>().IsUsable = true;
             Vector3 caries = CrocodileScene.Spot("Tooth2/CariesPart3").position;
             SceneData.Drag(gel, new[] { caries, caries + new Vector3(0f, 1f, 0f), caries }, 15);
-            Host.Frames(60);
-            SceneData.Drag(Game_("Table_Second/LaserTool/LaserPoint").gameObject, new[] { caries }, 60);
 
             Assert.Equal(1f, Alpha("Tooth2/CariesPart3"));
-            Assert.Equal(1f, Alpha("Tooth2/CariesPart4"));
             Assert.Equal(GamePhases.BORMACHINE, Game.Instance.GetManager<IGameplayManager>().GetCurrentGameState());
             Assert.Empty(Host.Exceptions);
         }

@@ -1,4 +1,3 @@
-using System.Linq;
 using Example;
 using GameApp;
 using GameCore.Managers;
@@ -28,7 +27,7 @@ namespace Tests
             var icons = GorillaScene.Treat();
             Host.Frames(600);
 
-            Assert.Equal(new[] { "Pincet", "Toothbrush_Gorilla", "Ultraviolettool", "StoneTool", "Breckets" }, icons.Select(i => i.Replace("ToolsIcons/", "")));
+            Assert.Equal(new[] { "Pincet", "Toothbrush_Gorilla", "Ultraviolettool", "StoneTool", "Breckets" }, icons);
             Assert.Equal(2, Host.Integer(mouth, "Play"));
             Assert.Equal(GameScene._1_CHOOSE_LEVEL, Game.Instance.GetManager<ISceneManager>().GetCurrentScene());
             Assert.Empty(Host.Exceptions);

@@ -38,11 +38,27 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBrushLetGoTheFrameTheLastPlaqueGoesStillBringsTheSyringe()
+        {
+            LoadLion();
+            LionScene.Use("Pincet");
+            WaitFor("Toothbrush_Lion");
+            Drag(GameObject.Find("Game/Table_First/Toothbrush_Lion"), new[] { new Vector3(-1.5f, 2f), new Vector3(-0.5f, 2f) }, 130, release: false);
+            Host.Move(ScreenOf(new Vector3(0.5f, 2f)));
+            for (int i = 0; i < 200 && Game.Instance.GetManager<IGameplayManager>().GetCurrentGameState() == GamePhases.TOOTH_BRUSH; i++) Host.Frames(1);
+            Host.Release();
+
+            Assert.Equal("Syringe", WaitFor("Syringe"));
+            Assert.True(GameObject.Find("Game/Table_Second/Syringe/SyringePointer").GetComponent<SyringeComponent>().IsUsable);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
         public void ANewToothOfTheWrongTypeDoesNotGoIntoASlot()
         {
             LoadLion();
             foreach (string tool in LionScene.Tools.Take(4)) LionScene.Use(tool);
-            LionScene.WaitFor("NewTooth");
+            WaitFor("NewTooth");
 
             LionScene.SetTooth(0, 0);
             Assert.True(LionScene.NewTeeth[0].activeSelf);
@@ -60,7 +76,7 @@ namespace Tests
         {
             LoadLion();
             foreach (string tool in LionScene.Tools.Take(2)) LionScene.Use(tool);
-            LionScene.WaitFor("Syringe");
+            WaitFor("Syringe");
             GameObject syringe = GameObject.Find("Game/Table_Second/Syringe");
             Transform medicine = syringe.transform.Find("Medicine");
             Transform bar = GameObject.Find("Game/ProgressBarHolder/ProgressBar/progressBar_value").transform;

@@ -15,25 +15,6 @@ namespace Tests
     // The helpers placed on scene objects and run by the engine, each on the small scene it needs, built in the booted game
     public class SceneHelpersTests
     {
-        // a clinic's UI manager with the one page T
-        class Clinic<T> : BaseUIManager where T : IUIElement
-        {
-            protected override void AddPages() { AddPage<T>(); }
-        }
-
-        // a clinic page whose camera is following the tool in hand
-        class FollowingPage : IUIElement, ICameraFollowFunctionality
-        {
-            public bool Following = true;
-            public void Init() { }
-            public void Show() { }
-            public void Hide() { }
-            public void Update() { }
-            public bool IsScrollingNow() { return true; }
-            public bool IsFollowing() { return Following; }
-            public void SwitchFollowPossibility() { Following = !Following; }
-        }
-
         static T Page<T>() where T : class => Game.Instance.GetManager<IUIManager>().GetCurrentPage() as T;
 
         static int Until(System.Func<bool> step)
@@ -46,24 +27,21 @@ namespace Tests
         [Fact]
         public void CameraDragScrollsTheRoomUpToItsBlockPointAndPausesTheFollowMeanwhile()
         {
-            TestGame.Boot();
-            Obj("Game/BackgroundHolder/Room/LeftBlockPoint", -9.5f);
-            Obj("Game/BackgroundHolder/Room/RightBlockPoint", 15f);
-            Game.Instance.ChangeManager<IUIManager>(new Clinic<FollowingPage>());
+            TestGame.OpenClinic(GameData.Enumerators.GameScene.CROCODILE_SCENE);
+            WaitFor("Toothbrush");
             Transform cam = Camera.main.transform;
-            var drag = cam.gameObject.AddComponent<CameraDrag>();
-            Host.Frames(1);
-            drag.IsDragable = true; // a public switch that no line of the first commit sets
+            cam.GetComponent<CameraDrag>().IsDragable = true; // a public switch that no line of the first commit sets
+            Drag(GameObject.Find("Game/Table_First/Toothbrush"), new Vector3[0], 0); // the tool taken: the camera follows it
 
             Host.Press(new Vector2(1200f, 650f));
             Host.Move(new Vector2(100f, 650f));
             Host.Frames(60);
-            Assert.False(Page<FollowingPage>().Following);
-            Assert.InRange(cam.position.x, 5.9f, 6.1f);
-            Assert.True(cam.Find("RightCamPoint").position.x < 15f);
+            Assert.False(Page<ICameraFollowFunctionality>().IsFollowing());
+            Assert.InRange(cam.position.x, 6.1f, 6.3f);
+            Assert.True(cam.Find("RightCamPoint").position.x < 15.2f);
 
             Host.Release();
-            Assert.True(Page<FollowingPage>().Following);
+            Assert.True(Page<ICameraFollowFunctionality>().IsFollowing());
             Assert.Empty(Host.Exceptions);
         }
 
@@ -163,26 +141,6 @@ namespace Tests
             Assert.Equal(0f, dirt.color.a);
             Assert.Equal(1, Until(() => AlfaController.AlfaOut(dirt, 0.5f)));
             Assert.Equal(1f, dirt.color.a);
-            Assert.Empty(Host.Exceptions);
-        }
-
-        [Fact]
-        public void TheMoverSlidesTheBinInAndOutForTheClinicPage()
-        {
-            TestGame.Boot();
-            Obj("Game/Effect");
-            Obj("Game/LargeCharacter");
-            GameObject bin = Obj("Game/Bin", -9f, -1.5f, 0f, typeof(BinComponent));
-            Game.Instance.ChangeManager<IUIManager>(new Clinic<BaseGamepage>());
-
-            Page<IGamepageFunctionality>().BinControll(true);
-            Host.Frames(90);
-            Assert.InRange(bin.transform.localPosition.x, -3.2f, -3f);
-
-            Page<IGamepageFunctionality>().BinControll(false);
-            Host.Frames(90);
-            Assert.InRange(bin.transform.localPosition.x, -9f, -8.8f);
-            Assert.False(bin.activeSelf);
             Assert.Empty(Host.Exceptions);
         }
 

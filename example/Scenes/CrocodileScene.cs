@@ -17,9 +17,8 @@ namespace Example
 
         public static void Build()
         {
-            MainCamera();
+            ClinicCamera();
             Obj("Game/Effect");
-            Box("Game/BackButton", -8f, 4.3f, 1f, 1f, typeof(ButtonHandlerComponent));
 
             Box("Game/Bin", 0f, 0f, 2f, 1.5f, typeof(BinComponent));
             for (int i = 0; i < 3; i++) Obj("Game/Bin/Point" + i, -0.5f + i * 0.5f);
@@ -94,7 +93,7 @@ namespace Example
         {
             Rub("Table_First/Toothbrush/ToothbrashPointer", DIRT_TEETH, "Dirt");
 
-            GameObject pincet = Tool<PincetComponent>("Table_First/Pincet", t => t.IsUsable);
+            GameObject pincet = Tool("Table_First/Pincet");
             Host.Press(ScreenOf(pincet));
             foreach (int tooth in DIRT_TEETH)
             {
@@ -103,13 +102,13 @@ namespace Example
             }
             Done(pincet);
 
-            Touch(Tool<ZondComponent>("Table_First/Zond/ZondPointer", t => t.IsUsable), "CariesPart1");
+            Touch(Tool("Table_First/Zond/ZondPointer"), "CariesPart1");
         }
 
         // the air tool let go over its point in the mouth
         public static void SetAir()
         {
-            GameObject air = Tool<AirToolComponent>("WaterAndAirTool/AirToolDragger/AirTool", t => t.IsUsable);
+            GameObject air = Tool("WaterAndAirTool/AirToolDragger/AirTool");
             Host.Press(ScreenOf(air));
             MoveTo(Spot("AirPoint"), 20);
             Done(air);
@@ -119,17 +118,15 @@ namespace Example
         public static void SecondTable()
         {
             Rub("Table_Second/Bormachine/BorRotation", CARIES_TEETH, "CariesPart2");
-            Touch(Tool<PlombaToolComponent>("Table_Second/PlombaTool/Spoon/Gel", t => t.IsUsable), "CariesPart3");
+            Touch(Tool("Table_Second/PlombaTool/Spoon/Gel"), "CariesPart3");
             Rub("Table_Second/LaserTool/LaserPoint", CARIES_TEETH, "CariesPart4");
         }
 
-        // the tool's working object, once the game has made it usable and its table has come in
-        static GameObject Tool<T>(string path, Func<T, bool> usable) where T : Component
+        // the tool's working object, once the progress bar shows the tool (the game makes it usable then) and its table has come in
+        static GameObject Tool(string path)
         {
-            T tool = GameObject.Find("Game").transform.Find(path).GetComponent<T>();
-            for (int i = 0; i < 1200 && !usable(tool); i++) Host.Frames(1);
-            Host.Frames(60);
-            return tool.gameObject;
+            WaitFor(path.Split('/')[1]);
+            return GameObject.Find("Game").transform.Find(path).gameObject;
         }
 
         public static Transform Spot(string path) => GameObject.Find(MOUTH).transform.Find(path);
@@ -145,16 +142,15 @@ namespace Example
         {
             Host.Release();
             Host.Frames(30);
-            Transform bar = GameObject.Find("Game/ProgressBarHolder/ProgressBar").transform;
-            Console.WriteLine("[host] crocodile: " + tool.name + " used, icon " + bar.Find("progressIconBg/Icon").GetComponent<SpriteRenderer>().sprite?.name
-                + ", bar " + bar.Find("progressBar_value").localScale.x.ToString("0.00"));
+            Console.WriteLine("[host] crocodile: " + tool.name + " used, icon " + Icon
+                + ", bar " + GameObject.Find("Game/ProgressBarHolder/ProgressBar/progressBar_value").transform.localScale.x.ToString("0.00"));
             Host.Frames(30);
         }
 
         // the tool held over each tooth's spot while it wears away
         static void Rub(string path, int[] teeth, string spot)
         {
-            GameObject tool = Tool<RubbingToolComponent>(path, t => t.IsUsable);
+            GameObject tool = Tool(path);
             Host.Press(ScreenOf(tool));
             foreach (int tooth in teeth) MoveTo(Spot("Tooth" + tooth + "/" + spot), 120);
             Done(tool);

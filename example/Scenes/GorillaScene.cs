@@ -21,7 +21,7 @@ namespace Example
 
         public static void Build()
         {
-            MainCamera();
+            ClinicCamera();
             Obj("Game/Effect");
             Obj("Game/ProgressBarHolder/ProgressBar/progressIconBg", -7f, 4.3f, 0f, typeof(Animator));
             Obj("Game/ProgressBarHolder/ProgressBar/progressIconBg/Icon", 0f, 0f, 0f, typeof(SpriteRenderer));
@@ -92,35 +92,33 @@ namespace Example
 
         static Vector3[] Spots(string name) => new[] { Spot(0, name), Spot(1, name), Spot(2, name) };
 
-        static string Icon => Find("ProgressBarHolder/ProgressBar/progressIconBg/Icon").GetComponent<SpriteRenderer>().sprite?.name;
-
         // the tools of the first two parts, each used when its icon shows; returns the icons seen
         public static List<string> CleanTeeth()
         {
             var icons = new List<string>();
-            icons.Add(Icon);
+            icons.Add(WaitFor("Pincet"));
             Say("tool shown: " + Icon + ", picking the food with the pincet into the bin");
             Drag(Find("Table_First/Pincet"), new[] { Spot(0, "Rabbish"), BIN, Spot(1, "Rabbish"), BIN, Spot(2, "Rabbish"), BIN }, 60);
             Host.Frames(150);
 
-            icons.Add(Icon);
+            icons.Add(WaitFor("Toothbrush_Gorilla"));
             Say("tool shown: " + Icon + ", brushing the dirt, then the brush back on the table");
             Drag(Find("Table_First/Toothbrush_Gorilla"), Spots("Dirt"), 130);
             Host.Frames(250);
             Say("first part passed, second table up: " + (Find("Table_Second") != null) + ", first table gone: " + (Find("Table_First") == null));
 
-            icons.Add(Icon);
+            icons.Add(WaitFor("Ultraviolettool"));
             Say("tool shown: " + Icon + ", lighting the dirt for white with the lamp");
             Drag(Find("Table_Second/Ultraviolettool"), Spots("DirtForWhite"), 130);
             Host.Frames(150);
 
-            icons.Add(Icon);
+            icons.Add(WaitFor("StoneTool"));
             Say("tool shown: " + Icon + ", scraping the stones, then the tool back on the table");
             Drag(Find("Table_Second/StoneTool"), Spots("Stones"), 130);
             Host.Frames(250);
             Say("second part passed, third table up: " + (Find("Table_Third") != null));
 
-            icons.Add(Icon);
+            icons.Add(WaitFor("Breckets"));
             return icons;
         }
 

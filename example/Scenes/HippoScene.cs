@@ -16,7 +16,7 @@ namespace Example
 
         public static void Build()
         {
-            MainCamera();
+            ClinicCamera();
             Obj("Game/Effect");
             Obj("Game/ProgressBarHolder/ProgressBar/progressIconBg", 0f, 0f, 0f, typeof(Animator));
             Obj("Game/ProgressBarHolder/ProgressBar/progressIconBg/Icon", 0f, 0f, 0f, typeof(SpriteRenderer));
@@ -46,7 +46,7 @@ namespace Example
             Get<Transform>("Game/LargeCharacter/Pus").gameObject.AddComponent<PusComponent>();
 
             Box("Game/Bin", 0f, 0f, 1.6f, 1.2f, typeof(BinComponent));
-            Obj("Game/Bin/HolderPoint");
+            for (int i = 0; i < 2; i++) Obj("Game/Bin/HolderPoint" + i, -0.4f + i * 0.8f, 0f);
 
             // brush, ultraviolet and stones
             Obj("Game/Table_First/Toothbrush_Gippo", -3f, 0f, 0f, typeof(SpriteRenderer), typeof(DragHandler));
@@ -85,39 +85,29 @@ namespace Example
         // a component class the game keeps internal, as the scene file names it
         static Type Internal(string name) => typeof(DragHandler).Assembly.GetType(name);
 
-        static string Icon => GameObject.Find("Game/ProgressBarHolder/ProgressBar/progressIconBg/Icon").GetComponent<SpriteRenderer>().sprite?.name;
-
         static GameObject Tool(string path) => GameObject.Find("Game/" + path);
-
-        // the host waits for the tool's icon on the progress bar, and for its table to come
-        static string Take(string tool)
-        {
-            for (int i = 0; i < 900 && Icon != "ToolsIcons/" + tool; i++) Host.Frames(1);
-            Host.Frames(60);
-            return tool;
-        }
 
         // the host's hands, tool after tool; each tool is named when its icon shows, before it is used
         public static IEnumerable<string> Steps()
         {
-            yield return Take("Toothbrush_Gippo");
+            yield return WaitFor("Toothbrush_Gippo");
             Drag(Tool("Table_First/Toothbrush_Gippo/ToothbrashPointer"), TEETH, 130);
-            yield return Take("Ultraviolettool");
+            yield return WaitFor("Ultraviolettool");
             Drag(Tool("Table_First/Ultraviolettool/UltravioletPointer"), TEETH, 130);
-            yield return Take("StoneTool");
+            yield return WaitFor("StoneTool");
             Drag(Tool("Table_First/StoneTool/StonePointer"), TEETH, 130);
 
-            yield return Take("XrayScreen");
+            yield return WaitFor("XrayScreen");
             Tap(Tool("Xray"));
             Host.Frames(90);
             Drag(Tool("XrayScreen/Screen"), new[] { SPINE }, 60);
 
-            yield return Take("Syringe");
+            yield return WaitFor("Syringe");
             Drag(Tool("Table_Second/Syringe/SyringePointer"), new[] { INJECT }, 60);
-            yield return Take("Knife");
+            yield return WaitFor("Knife");
             Drag(Tool("Table_Third/Knife"), Enumerable.Repeat(new[] { WOUND, AWAY }, 4).SelectMany(p => p), 10);
 
-            yield return Take("Tampon");
+            yield return WaitFor("Tampon");
             for (int i = 0; i < 2; i++)
             {
                 // the basket's next tampon on the pus, then into the bin
@@ -126,7 +116,7 @@ namespace Example
                 Host.Frames(120);
                 Host.Release();
             }
-            yield return Take("Spray");
+            yield return WaitFor("Spray");
             Drag(Tool("Table_Fourth/Spray"), new[] { WOUND }, 140);
         }
 

@@ -40,7 +40,7 @@ namespace Example
 
         public static void Build()
         {
-            MainCamera();
+            ClinicCamera();
             Obj("Game/Effect");
             Obj("Game/ProgressBarHolder/ProgressBar/progressIconBg", 0f, 4.3f, 0f, typeof(Animator));
             Obj("Game/ProgressBarHolder/ProgressBar/progressIconBg/Icon", 0f, 0f, 0f, typeof(SpriteRenderer));
@@ -109,17 +109,6 @@ namespace Example
         {
             Drag(tool, points, framesAtEach);
             Host.Frames(40);
-        }
-
-        // the progress bar's icon
-        static string Icon => Find("ProgressBarHolder/ProgressBar/progressIconBg/Icon").GetComponent<SpriteRenderer>().sprite?.name;
-
-        // waits until the progress bar shows the tool and its table is up; answers the icon shown
-        public static string WaitFor(string tool)
-        {
-            for (int i = 0; i < 900 && Icon != "ToolsIcons/" + tool; i++) Host.Frames(1);
-            Host.Frames(60);
-            return Icon?.Replace("ToolsIcons/", "");
         }
 
         // the hands treat with the tool when its icon shows; answers the icon they saw

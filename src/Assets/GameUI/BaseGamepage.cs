@@ -10,10 +10,9 @@ namespace GameUI
     //
     // Page of a clinic scene, shared by the four patients
     //
-    public class BaseGamepage : IUIElement, IGamepageFunctionality, IButtonHandler, ICameraFollowFunctionality
+    public abstract class BaseGamepage : IUIElement, IGamepageFunctionality, IButtonHandler, ICameraFollowFunctionality
     {
         private const float MAX_CAMERA_POSITION = 15.2f;
-        private const float KAIF_COOLDOWN = 2f;
         private const string BACK_BUTTON = "BackButton";
 
         protected GameObject _selfPage;
@@ -23,8 +22,6 @@ namespace GameUI
         private CameraFollow _cameraFollow;
         private GameObject _effect;
         private bool _isReadyToChangeState;
-        private int _partsPassed;
-        private float _kaifTime = -KAIF_COOLDOWN;
 
         public void Init()
         {
@@ -38,10 +35,7 @@ namespace GameUI
             _gameplayController = CreateGameplayController(_selfPage.transform);
         }
 
-        protected virtual BaseGameplayController CreateGameplayController(Transform gamePage)
-        {
-            return new BaseGameplayController(gamePage);
-        }
+        protected abstract BaseGameplayController CreateGameplayController(Transform gamePage);
 
         // sound of the patient's pleasure
         protected virtual int KaifSound
@@ -50,9 +44,7 @@ namespace GameUI
         }
 
         // hands the end of a part to the gameplay controller
-        protected virtual void PartPassed(int part)
-        {
-        }
+        protected abstract void PartPassed(int part);
 
         public void Show()
         {
@@ -74,13 +66,10 @@ namespace GameUI
 
         public void PlayerProgressUpdated(bool isUpdated)
         {
-            if (!isUpdated || Time.time - _kaifTime < KAIF_COOLDOWN)
+            if (isUpdated)
             {
-                return;
+                C_Audio.f_PlayOneShot(KaifSound);
             }
-
-            _kaifTime = Time.time;
-            C_Audio.f_PlayOneShot(KaifSound);
         }
 
         public void SetReadyToChangeState(bool isReady)
@@ -91,17 +80,16 @@ namespace GameUI
         //
         // PhaseEnded
         //
-        // The end of the next part runs once, when the part is ready
+        // The end of a part runs once, when the part is ready
         //
         public void PhaseEnded(int phase)
         {
-            if (!_isReadyToChangeState || phase != _partsPassed + 1)
+            if (!_isReadyToChangeState)
             {
                 return;
             }
 
             _isReadyToChangeState = false;
-            _partsPassed = phase;
             PartPassed(phase);
         }
 

@@ -18,12 +18,6 @@ public class DentClipComponent : MonoBehaviour
     //вернутся ли щипцы на место, когда их отпустят (не с зубом)
     public bool canReturn = true;
 
-    //сколько щипцы уже тянут зуб
-    private float _pullTime;
-
-    //время, за которое зуб выходит
-    private const float PULL_TIME = 1f;
-
     private const string BIN = "Bin";
 
     //точка на щипцах, где держится зуб
@@ -48,22 +42,12 @@ public class DentClipComponent : MonoBehaviour
 
         if (badToothPart == null && collider.GetComponent<BadTeethShakeComponent>() != null)
         {
-            _pullTime += Time.deltaTime;
-
-            if (_pullTime >= PULL_TIME)
-                PullTooth(collider);
+            PullTooth(collider);
         }
         else if (badToothPart != null && collider.name == BIN)
         {
             DropTooth(collider.GetComponent<BinComponent>());
         }
-    }
-
-    //щипцы ушли с зуба
-    private void OnTriggerExit2D(Collider2D collider)
-    {
-        if (collider.GetComponent<BadTeethShakeComponent>() != null)
-            _pullTime = 0f;
     }
 
     //вытягиваем шатающийся зуб

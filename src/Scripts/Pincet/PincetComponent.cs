@@ -18,9 +18,6 @@ public class PincetComponent : MonoBehaviour
     //еда, которую держит пинцет
     private GameObject _rabbish;
 
-    private GameObject _openSprite;
-    private GameObject _closedSprite;
-
     private IGameplayManager _gamePlay;
     private IGamepageFunctionality _gamepage;
 
@@ -31,9 +28,6 @@ public class PincetComponent : MonoBehaviour
     {
         _gamePlay = Game.Instance.GetManager<IGameplayManager>();
         _gamepage = Game.Instance.GetManager<IUIManager>().GetCurrentPage() as IGamepageFunctionality;
-        _openSprite = transform.Find("Open").gameObject;
-        _closedSprite = transform.Find("Closed").gameObject;
-        SetClosed(false);
 
         PositionHolder.SetPincetPosition(gameObject.transform.localPosition);
     }
@@ -41,12 +35,6 @@ public class PincetComponent : MonoBehaviour
     public void SetUsagePossability(bool isPossible)
     {
         _isUsagePossible = isPossible;
-    }
-
-    private void SetClosed(bool isClosed)
-    {
-        _openSprite.SetActive(!isClosed);
-        _closedSprite.SetActive(isClosed);
     }
 
     private void OnTriggerStay2D(Collider2D collider)
@@ -71,7 +59,6 @@ public class PincetComponent : MonoBehaviour
         _rabbish.GetComponent<Collider2D>().enabled = false;
         _rabbish.transform.SetParent(transform, false);
         _rabbish.transform.localPosition = Vector3.zero;
-        SetClosed(true);
 
         C_Audio.f_PlayOneShot(9);
         _gamepage.BinControll(true);
@@ -83,7 +70,6 @@ public class PincetComponent : MonoBehaviour
         bin.PutInFreePoint(_rabbish);
 
         _rabbish = null;
-        SetClosed(false);
 
         _gamePlay.UpdatePlayerProgress(TypeOfDisease.RABBISH);
     }

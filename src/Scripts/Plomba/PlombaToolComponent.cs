@@ -42,7 +42,19 @@ public class PlombaToolComponent : MonoBehaviour
     {
         Color color = disease.GetComponent<SpriteRenderer>().color;
 
-        color.a -= color.a > 0.85f ? 0.15f : color.a > 0.6f ? 0.25f : 0.6f;
+        if (color.a > 0.85f)
+        {
+            color.a -= 0.15f;
+        }
+        else if (color.a > 0.6f)
+        {
+            color.a -= 0.25f;
+        }
+        else
+        {
+            color.a -= 0.6f;
+        }
+
         disease.GetComponent<SpriteRenderer>().color = color;
 
         _gamePlay.UpdatePlayerProgress(TypeOfDisease.CARIES_PART_3);

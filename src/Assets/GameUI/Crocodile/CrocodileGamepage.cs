@@ -12,11 +12,6 @@ namespace GameUI
             return _crocodileController;
         }
 
-        protected override int KaifSound
-        {
-            get { return 22; }
-        }
-
         protected override void PartPassed(int part)
         {
             switch (part)

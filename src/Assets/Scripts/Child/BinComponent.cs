@@ -24,16 +24,10 @@ public class BinComponent : MonoBehaviour
         return point;
     }
 
-    //кладем предмет в свободную ячейку лотка, а если ее нет, он исчезает
+    //кладем предмет в свободную ячейку лотка
     public void PutInFreePoint(GameObject item)
     {
         var point = GetFreePoint();
-        if (point == null)
-        {
-            item.SetActive(false);
-            return;
-        }
-
         point.IsBusy = true;
         item.transform.SetParent(point.Position, false);
         item.transform.localPosition = Vector3.zero;

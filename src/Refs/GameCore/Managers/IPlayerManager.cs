@@ -7,7 +7,6 @@ namespace GameCore.Managers
     {
         void HealAnimal();
         List<AnimalTypes> GetAnimals();
-        void RandomizeQueue();
         void ChooseAnimal(AnimalTypes type);
     }
 }

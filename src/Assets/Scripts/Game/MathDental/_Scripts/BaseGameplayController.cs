@@ -104,6 +104,19 @@ namespace GameUI
             }
         }
 
+        //использованный стол уходит, следующий приходит
+        protected void ChangeTables(GameObject usedTable, GameObject nextTable)
+        {
+            C_Audio.f_PlayOneShot(6);
+            _timer.AddTimer(SetTableToStartPosition, new object[] { usedTable }, 0.01f, true);
+
+            if (nextTable != null)
+            {
+                _timer.AddTimer(SetTableToGamePosition, new object[] { nextTable }, 0.01f, true);
+                C_Audio.f_PlayOneShot(5, 0.3f);
+            }
+        }
+
         protected virtual void TableArrived(GameObject table)
         {
         }

@@ -28,8 +28,6 @@ namespace GameUI
         //FourthTable
         SprayComponent _spray;
 
-        public GippoGameplayController() { }
-
         public GippoGameplayController(Transform gamePage) : base(gamePage)
         {
             _animal = new LionController();
@@ -71,14 +69,6 @@ namespace GameUI
             {
                 _progress.SetNextState();
             }
-        }
-
-        void ChangeTables(GameObject tableToHide, GameObject tableToShow)
-        {
-            C_Audio.f_PlayOneShot(6);
-            _timer.AddTimer(SetTableToStartPosition, new object[] { tableToHide }, 0.01f, true);
-            _timer.AddTimer(SetTableToGamePosition, new object[] { tableToShow }, 0.01f, true);
-            C_Audio.f_PlayOneShot(5, 0.3f);
         }
 
         void SetXrayToGamePosition(object obj)
@@ -194,8 +184,7 @@ namespace GameUI
 
         void FifthPartAction(object obj)
         {
-            C_Audio.f_PlayOneShot(6);
-            _timer.AddTimer(SetTableToStartPosition, new object[] { _fourthTable }, 0.01f, true);
+            ChangeTables(_fourthTable, null);
 
             _animController.StopPlayAnim();
             _timer.AddTimer(CloseMouth, null, 1f, false);

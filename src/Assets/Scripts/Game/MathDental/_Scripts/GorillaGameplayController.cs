@@ -15,8 +15,6 @@ namespace GameUI
         StoneToolComponent _stoneTool;
         BrecketComponent _breckets;
 
-        public GorillaGameplayController() { }
-
         public GorillaGameplayController(Transform gamePage):base(gamePage)
         {
             // the gorilla has the lion's body: body, eyes and mouth
@@ -46,18 +44,11 @@ namespace GameUI
         void ShowFirstTableTimerStarter(object obj)
         {
             ShowFirstTable(_firstTable, "Head/Eyes", "Body");
-
-            _progress.SetNextState();
         }
 
-        // the table of the part gone, the next one comes with its first tool
-        void ChangeTables(GameObject passedTable, GameObject nextTable)
+        // each table comes with its first tool
+        protected override void TableArrived(GameObject table)
         {
-            C_Audio.f_PlayOneShot(6);
-            _timer.AddTimer(SetTableToStartPosition, new object[] { passedTable }, 0.01f, true);
-            _timer.AddTimer(SetTableToGamePosition, new object[] { nextTable }, 0.01f, true);
-            C_Audio.f_PlayOneShot(5, 0.3f);
-
             _progress.SetNextState();
         }
 
@@ -101,8 +92,7 @@ namespace GameUI
 
         void ThirdPartAction(object obj)
         {
-            C_Audio.f_PlayOneShot(6);
-            _timer.AddTimer(SetTableToStartPosition, new object[] { _thirdTable }, 0.01f, true);
+            ChangeTables(_thirdTable, null);
 
             _animController.StopPlayAnim();
             _timer.AddTimer(CloseMouth, null, 1f, false);

@@ -18,8 +18,6 @@ namespace GameUI
         CreamTubeComponent _creamTube;
         PolishingMachineComponent _polishingMachine;
 
-        public LionGameplayController() { }
-
         public LionGameplayController(Transform gamePage):base(gamePage)
         {
             _animal = new LionController();
@@ -57,20 +55,14 @@ namespace GameUI
         void ShowFirstTableTimerStarter(object obj)
         {
             ShowFirstTable(_firstTable, "Head/Eyes", "Body");
-
-            _progress.SetNextState();
         }
 
-        //использованный стол уходит, следующий приходит
-        void ChangeTables(GameObject usedTable, GameObject nextTable)
+        // the next tool's icon comes with its table; the third part has no empty state
+        protected override void TableArrived(GameObject table)
         {
-            C_Audio.f_PlayOneShot(6);
-            _timer.AddTimer(SetTableToStartPosition, new object[] { usedTable }, 0.01f, true);
-
-            if (nextTable != null)
+            if (table != _fourthTable)
             {
-                _timer.AddTimer(SetTableToGamePosition, new object[] { nextTable }, 0.01f, true);
-                C_Audio.f_PlayOneShot(5, 0.3f);
+                _progress.SetNextState();
             }
         }
 
@@ -90,8 +82,6 @@ namespace GameUI
         {
             ChangeTables(_firstTable, _secondTable);
             BinControll(false);
-
-            _progress.SetNextState();
         }
 
         public void SecondPartPassed(bool data)
@@ -106,8 +96,6 @@ namespace GameUI
         {
             ChangeTables(_secondTable, _thirdTable);
             BinControll(false);
-
-            _progress.SetNextState();
         }
 
         public void ThirdPartPassed(bool data)

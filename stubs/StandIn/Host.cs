@@ -65,6 +65,5 @@ namespace StandIn
         public static IReadOnlyList<string> Triggers(Animator animator) => animator._triggers;
         public static int Integer(Animator animator, string name) => animator._integers.TryGetValue(name, out int v) ? v : 0;
         public static IReadOnlyList<AudioClip> OneShots(AudioSource source) => source._oneShots;
-        public static void SetPlatform(RuntimePlatform platform, string identifier) { Application.platform = platform; Application.identifier = identifier; }
     }
 }

@@ -44,12 +44,6 @@ namespace UnityEngine
 
         public void Call(string method, params object[] args) => Log(method, args);
 
-        public T Call<T>(string method, params object[] args)
-        {
-            Log(method, args);
-            return Answer<T>(method);
-        }
-
         public T CallStatic<T>(string method, params object[] args)
         {
             Log(method, args);

@@ -116,11 +116,7 @@ namespace UnityEngine
             {
                 Execute<IPointerUpHandler>(_pressTarget, h => h.OnPointerUp(data));
                 if (_dragging) Execute<IEndDragHandler>(_dragTarget, h => h.OnEndDrag(data));
-                if (_mouseTarget != null)
-                {
-                    Mouse(_mouseTarget, "OnMouseUp");
-                    if (HitAt(_position) == _mouseTarget) Mouse(_mouseTarget, "OnMouseUpAsButton");
-                }
+                if (_mouseTarget != null && HitAt(_position) == _mouseTarget) Mouse(_mouseTarget, "OnMouseUpAsButton");
                 _mouseTarget = _pressTarget = _dragTarget = null;
                 _dragging = false;
             }

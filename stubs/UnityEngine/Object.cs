@@ -37,8 +37,6 @@ namespace UnityEngine
 
         internal object Copy() => MemberwiseClone();
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-
         public static Object Instantiate(Object original)
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -172,7 +170,7 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour _owner;
         internal readonly string _method;
-        internal readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
+        internal readonly IEnumerator _routine;
         internal object _waitFor;
         internal int _frame;
         internal bool _done;
@@ -181,7 +179,7 @@ namespace UnityEngine
         {
             _owner = owner;
             _method = method;
-            _stack.Push(routine);
+            _routine = routine;
         }
     }
 

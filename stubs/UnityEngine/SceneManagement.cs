@@ -1,5 +1,5 @@
 // Stand-in for Unity's scene loading. Unity scene files are not part of the project: the host registers a builder
-// for each scene name (StandIn.Host.Scenes). LoadScene takes effect at the end of the frame: the scene's objects are
+// for each scene name (StandIn.Host.AddScene). LoadScene takes effect at the end of the frame: the scene's objects are
 // destroyed (those kept by DontDestroyOnLoad stay), the builder makes the new ones, they are awoken, and
 // sceneLoaded is raised; their Start comes before their first Update.
 using System;

@@ -52,8 +52,7 @@ namespace UnityEngine
             if (m == null) return;
             try
             {
-                object result = m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg });
-                if (result is IEnumerator routine) StartCoroutine(target, routine, null);
+                m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg });
             }
             catch (TargetInvocationException e)
             {
@@ -308,32 +307,22 @@ namespace UnityEngine
 
         static void Step(Coroutine co)
         {
-            while (!co._done)
+            if (co._done) return;
+            bool more;
+            try
             {
-                IEnumerator top = co._stack.Peek();
-                bool more;
-                try
-                {
-                    more = top.MoveNext();
-                }
-                catch (Exception e)
-                {
-                    co._done = true;
-                    Report(e);
-                    return;
-                }
-                if (co._done) return;
-                if (!more)
-                {
-                    co._stack.Pop();
-                    if (co._stack.Count == 0) { co._done = true; return; }
-                    continue;
-                }
-                object y = top.Current;
-                if (y is IEnumerator nested) { co._stack.Push(nested); continue; }
-                co._waitFor = y is WaitForSeconds w ? (object)(Time.time + w._seconds) : y;
+                more = co._routine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                co._done = true;
+                Report(e);
                 return;
             }
+            if (co._done) return;
+            if (!more) { co._done = true; return; }
+            object y = co._routine.Current;
+            co._waitFor = y is WaitForSeconds w ? (object)(Time.time + w._seconds) : y;
         }
 
         static void StepCoroutines(bool endOfFrame)
@@ -346,7 +335,7 @@ namespace UnityEngine
                 bool ready = endOfFrame
                     ? w is WaitForEndOfFrame
                     : !(w is WaitForEndOfFrame) && co._frame != _frame
-                      && (w == null || (w is float until && Time.time >= until) || (w is Coroutine inner && inner._done));
+                      && (w == null || (w is float until && Time.time >= until));
                 if (!ready) continue;
                 co._frame = _frame;
                 Step(co);
@@ -372,7 +361,6 @@ namespace UnityEngine
             RunStarts();
             Send("Update");
             StepCoroutines(false);
-            Send("LateUpdate");
             StepCoroutines(true);
             DestroyPending();
             SceneManagement.SceneManager.LoadPending();

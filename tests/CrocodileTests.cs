@@ -24,8 +24,7 @@ namespace Tests
         static void LoadCrocodile()
         {
             TestGame.OpenClinic(GameScene.CROCODILE_SCENE);
-            WaitFor(() => Game_("Table_First/Toothbrush/ToothbrashPointer").GetComponent<BrushComponent>().IsUsable);
-            Host.Frames(60);
+            SceneData.WaitFor("Toothbrush");
         }
 
         static float Alpha(string spot) => CrocodileScene.Spot(spot).GetComponent<SpriteRenderer>().color.a;

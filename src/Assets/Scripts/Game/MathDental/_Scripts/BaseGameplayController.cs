@@ -159,6 +159,15 @@ namespace GameUI
 
         #region End of treatment
 
+        //последний стол уходит, пациент закрывает рот
+        protected void FinishLastPart(GameObject lastTable)
+        {
+            ChangeTables(lastTable, null);
+
+            _animController.StopPlayAnim();
+            _timer.AddTimer(CloseMouth, null, 1f, false);
+        }
+
         protected void CloseMouth(object obj)
         {
             _animal.CloseMouth();

@@ -184,10 +184,7 @@ namespace GameUI
 
         void FifthPartAction(object obj)
         {
-            ChangeTables(_fourthTable, null);
-
-            _animController.StopPlayAnim();
-            _timer.AddTimer(CloseMouth, null, 1f, false);
+            FinishLastPart(_fourthTable);
         }
 
         #endregion

@@ -92,10 +92,7 @@ namespace GameUI
 
         void ThirdPartAction(object obj)
         {
-            ChangeTables(_thirdTable, null);
-
-            _animController.StopPlayAnim();
-            _timer.AddTimer(CloseMouth, null, 1f, false);
+            FinishLastPart(_thirdTable);
         }
 
         #endregion

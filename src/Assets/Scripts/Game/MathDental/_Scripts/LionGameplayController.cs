@@ -120,10 +120,7 @@ namespace GameUI
 
         void FourthPartAction(object obj)
         {
-            ChangeTables(_fourthTable, null);
-
-            _animController.StopPlayAnim();
-            _timer.AddTimer(CloseMouth, null, 1f, false);
+            FinishLastPart(_fourthTable);
         }
 
         #endregion

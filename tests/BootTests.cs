@@ -19,6 +19,7 @@ namespace Tests
             Assert.Equal(GameScene._1_CHOOSE_LEVEL, Game.Instance.GetManager<ISceneManager>().GetCurrentScene());
             Assert.IsType<ChooseGamePage>(Game.Instance.GetManager<IUIManager>().GetCurrentPage());
             Assert.True(Game.Instance.GetManager<ITimerManager>().IsInited);
+            Assert.True(Game.Instance.GetManager<IPlayerManager>().IsInited);
             Assert.True(GameObject.Find("au_music").GetComponent<AudioSource>().isPlaying);
             Assert.NotNull(GameObject.Find("_YManager"));
             Assert.Empty(Host.Exceptions);

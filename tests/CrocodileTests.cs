@@ -105,6 +105,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheBarCalledOnPastItsLastStateStaysOnIt()
+        {
+            LoadCrocodile();
+            var progress = Game.Instance.GetManager<IPlayerProgressManager>();
+            for (int i = 0; i < 12; i++)
+            {
+                progress.SetNextState();
+                Host.Frames(70);
+            }
+
+            progress.SetTargetObject(Game_("Table_First/Zond").gameObject);
+            Host.Frames(600);
+            Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
         public void PartPutBackBeforeItIsDoneEndsNothingUntilItIsDone()
         {
             LoadCrocodile();

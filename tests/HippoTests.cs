@@ -44,6 +44,34 @@ namespace Tests
         }
 
         [Fact]
+        public void TheLampStaysRaisedWhileDraggedAndGoesBackDownWhenLetGo()
+        {
+            StartHippo();
+            PlayUntil("Ultraviolettool");
+            GameObject lamp = GameObject.Find("Game/Table_First/Ultraviolettool");
+            SpriteRenderer sprite = lamp.GetComponent<SpriteRenderer>();
+            int baseLayer = sprite.sortingOrder;
+
+            SceneData.Drag(lamp, new[] { Vector3.zero, new Vector3(1f, 0f, 0f) }, 5, false);
+            Assert.Equal(-10, sprite.sortingOrder);
+            Host.Release();
+            Assert.Equal(baseLayer, sprite.sortingOrder);
+        }
+
+        [Fact]
+        public void WhiteningAndStonesGoneOnPastTheirGoalsMoveThePhaseOnOnce()
+        {
+            StartHippo();
+            var gameplay = Game.Instance.GetManager<IGameplayManager>();
+            for (int i = 0; i < 306; i++) gameplay.UpdatePlayerProgress(TypeOfDisease.DIRT);
+
+            for (int i = 0; i < 310; i++) gameplay.UpdatePlayerProgress(TypeOfDisease.WHITING);
+            Assert.Equal(GamePhases.CLEANING_STONES, Phase);
+            for (int i = 0; i < 310; i++) gameplay.UpdatePlayerProgress(TypeOfDisease.STONES);
+            Assert.Equal(GamePhases.RENTGEN, Phase);
+        }
+
+        [Fact]
         public void TheXrayMachineTappedOutsideItsPhaseDoesNothing()
         {
             Transform game = StartHippo();

@@ -42,7 +42,28 @@ namespace Tests
 
             Host.Release();
             Assert.True(Page<ICameraFollowFunctionality>().IsFollowing());
+
+            // the page hidden while a tool right of the camera is followed: the camera stays
+            GameObject tool = GameObject.Find("Game/Table_First/Zond");
+            tool.transform.position = cam.position + new Vector3(3f, 0f, 0f);
+            Page<IGamepageFunctionality>().SetPupilsTarget(tool);
+            Page<IUIElement>().Hide();
+            float x = cam.position.x;
+            Page<IUIElement>().Update();
+            Assert.Equal(x, cam.position.x);
+            Assert.False(Page<ICameraFollowFunctionality>().IsScrollingNow());
             Assert.Empty(Host.Exceptions);
+        }
+
+        [Fact]
+        public void MoverToAPointStraightAboveGetsThereStepByStep()
+        {
+            TestGame.Boot();
+            Transform box = Obj("Box").transform;
+            var mover = new GameObjectMover();
+
+            Assert.InRange(Until(() => mover.SetObjectToPosition(box, new Vector3(0f, 5f, 0f))), 2, 999);
+            Assert.Equal(5f, box.localPosition.y, 2);
         }
 
         [Fact]

@@ -91,6 +91,9 @@ namespace Tests
             Assert.Equal(new object[] { 1, "Hello" }, Calls("ToastShow").Single());
             Assert.Equal(new object[] { "rate", "Rate us", "Do you like the clinic?", "Yes", "No" }, Calls("ShowPopups").Single());
 
+            YSDK.mc_support.ShowAppTryExit();
+            Assert.Single(Calls("ShowAppTryExit"));
+            Assert.False(Host.QuitCalled);
             dialog.OnAppTryExit(1);
             Assert.False(Host.QuitCalled);
             dialog.OnAppTryExit(0);

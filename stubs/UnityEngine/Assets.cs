@@ -92,6 +92,7 @@ namespace UnityEngine
     {
         public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.LinuxPlayer;
         public static string identifier { get; internal set; } = "com.example.dentist";
+        public static SystemLanguage systemLanguage => SystemLanguage.English;
         internal static bool _quit;
 
         public static void Quit()

@@ -119,7 +119,7 @@ public class SyringeComponent : MonoBehaviour
         if (!IsUsable)
             return;
 
-        if (Game.Instance.GetManager<IGameplayManager>().GetCurrentGameState() == Enumerators.GamePhases.DENT_CLIP)
+        if (Game.Instance.GetManager<IGameplayManager>().GetCurrentGameState() == Enumerators.GamePhases.INJECTION)
         {
             _canBeUsed = false;
             _isTargeted = false;

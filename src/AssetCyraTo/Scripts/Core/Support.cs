@@ -31,10 +31,10 @@ public class Support
 	}
 
     public void ShowAppTryExit() {
-		OnAppTryExit(0);
 		if(!m_isFinish) {
 			Debug.Log("=====tryExit===========");
-			YManager.AppExit();
+			m_isFinish = true;
+			mc_client.ShowAppTryExit((int)Application.systemLanguage);
 		}
     }
 

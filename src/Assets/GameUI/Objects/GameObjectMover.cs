@@ -121,8 +121,8 @@ namespace GameUI
         {
             obj.localPosition = Vector3.Lerp(obj.localPosition, positionToMove, Time.deltaTime * _gameSpeed);
 
-            if ((obj.transform.localPosition.x < positionToMove.x - _smallStopCoefficient && obj.transform.localPosition.y < positionToMove.y - _smallStopCoefficient)
-                || (obj.transform.localPosition.x > positionToMove.x + _smallStopCoefficient && obj.transform.localPosition.y > positionToMove.y + _smallStopCoefficient))
+            if ((obj.transform.localPosition.x < positionToMove.x - _smallStopCoefficient || obj.transform.localPosition.y < positionToMove.y - _smallStopCoefficient)
+                || (obj.transform.localPosition.x > positionToMove.x + _smallStopCoefficient || obj.transform.localPosition.y > positionToMove.y + _smallStopCoefficient))
             {
                 return false;
             }

@@ -25,11 +25,11 @@ internal class UltravioletDragComponent : DragHandler, IDragComponent
     {
         gameObject.transform.eulerAngles = _startPositionAngle;
         _anim.SetActive(false);
+        _tool.sortingOrder = _baseLayer;
+        _been.sortingOrder = _baseLayer + 1;
     }
 
     public override void DrugingAction()
     {
-        _tool.sortingOrder = _baseLayer;
-        _been.sortingOrder = _baseLayer + 1;
     }
 }

@@ -57,6 +57,11 @@ namespace GameCore.Managers
             {
                 for (int i = _timers.Count - 1; i > -1; i--)
                 {
+                    if (i >= _timers.Count)
+                    {
+                        continue;
+                    }
+
                     if (_timers[i].finished)
                     {
                         _timers.RemoveAt(i);
@@ -67,8 +72,9 @@ namespace GameCore.Managers
                     }
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception e)
             {
+                Debug.LogError(e);
             }
         }
 

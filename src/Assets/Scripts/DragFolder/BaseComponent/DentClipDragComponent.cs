@@ -28,7 +28,7 @@ class DentClipDragComponent : DragHandler, IDragComponent
     public override void StartDrugAction()
     {
         _topSprite.sortingOrder = _topLayer;
-        _bottomSprite.sortingOrder = _topBaseLayer;
+        _bottomSprite.sortingOrder = _topLayer;
         if (_holderPoint.childCount != 0)
         {
             _holderPoint.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = _topLayer - 1;

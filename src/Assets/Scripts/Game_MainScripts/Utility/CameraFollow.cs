@@ -57,8 +57,8 @@ namespace GameCore
             {
                 _app.StopCoroutine(_corutine);
                 _corutine = null;
-                _isScrolling = false;
             }
+            _isScrolling = false;
         }
 
         IEnumerator FollowMotion()
@@ -83,7 +83,7 @@ namespace GameCore
         //
         public void UpdateFollow()
         {
-            if (_followObject == null)
+            if (_followObject == null || !_isScrolling)
             {
                 return;
             }

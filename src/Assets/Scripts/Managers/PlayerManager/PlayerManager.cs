@@ -22,6 +22,7 @@ namespace GameCore.Managers
            _animalsQueue = new List<AnimalTypes>();
            
            RandomInset();
+           IsInited = true;
         }
 
         public void Update()

@@ -112,14 +112,14 @@ namespace GameCore.Managers
         {
             _currentProgress = 0;
 
-            _currentState++;
-            
-            ReDrawProgress();
-
-            if (_currentState >= stateData.Count)
+            if (_currentState + 1 >= stateData.Count)
             {
                 return;
             }
+
+            _currentState++;
+            
+            ReDrawProgress();
 
             if (_currentState == 1) 
             {

@@ -189,7 +189,7 @@ namespace GameCore.Managers
                     _progress.UpdateProgress();
                     _gamePage.PlayerProgressUpdated(true);
 
-                    if (_toothStoneCleaned >= STONES_GOAL)
+                    if (_toothStoneCleaned == STONES_GOAL)
                     {
                         SetNextGamePhase();
                         _progress.SetNextState();
@@ -203,7 +203,7 @@ namespace GameCore.Managers
                     _cleaningProcedure++;
 
                     _progress.UpdateProgress();
-                    if (_cleaningProcedure >= SMALL_STEP_GOAL)
+                    if (_cleaningProcedure == SMALL_STEP_GOAL)
                     {
                         _gamePage.PlayerProgressUpdated(true);
                         

@@ -116,9 +116,9 @@ public class CameraDrag : MonoBehaviour
                 yield break;
             }
 
-            var leftNormalCamXfoff = _endPosition.x - (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2;
+            var targetLeftEdgeX = _endPosition.x - (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2;
 
-            if (leftNormalCamXfoff <= _leftBlockingPoint.position.x)
+            if (targetLeftEdgeX <= _leftBlockingPoint.position.x)
             {
                 gameObject.transform.localPosition = Vector3.Lerp(gameObject.transform.localPosition,
                     new Vector3(
@@ -128,9 +128,9 @@ public class CameraDrag : MonoBehaviour
             }
             else
             {
-                var rightNormalCamXfoff = _endPosition.x + (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2;
+                var targetRightEdgeX = _endPosition.x + (_rightCamPoint.transform.position.x - _leftCamPoint.transform.position.x) / 2;
 
-                if (rightNormalCamXfoff >= _rightBlockPoint.position.x)
+                if (targetRightEdgeX >= _rightBlockPoint.position.x)
                 {
                     gameObject.transform.localPosition = Vector3.Lerp(gameObject.transform.localPosition,
                     new Vector3(

@@ -104,8 +104,8 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
         var mousePos = new Vector3(Input.mousePosition.x,
                                             Input.mousePosition.y,
                                             _screenPoint.z);
-        var screenPos = Camera.main.ScreenToWorldPoint(mousePos) + _offset;
-        _moveCoroutine = StartCoroutine(MoveToPoint(screenPos));
+        var worldPos = Camera.main.ScreenToWorldPoint(mousePos) + _offset;
+        _moveCoroutine = StartCoroutine(MoveToPoint(worldPos));
         switch (gameObject.name)
         {
             case "Toothbrush":
@@ -170,7 +170,7 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
             var mousePos = new Vector3(Input.mousePosition.x,
                                                 Input.mousePosition.y,
                                                 _screenPoint.z);
-            var screenPos = Camera.main.ScreenToWorldPoint(mousePos) + _offset;
+            var worldPos = Camera.main.ScreenToWorldPoint(mousePos) + _offset;
 
             if (_moveCoroutine != null)
             {
@@ -178,11 +178,11 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
             }
             if (gameObject.name == "AirToolDragger")
             {
-                gameObject.transform.position = screenPos;
+                gameObject.transform.position = worldPos;
             }
             else
             {
-                _moveCoroutine = StartCoroutine(MoveToPoint(screenPos));
+                _moveCoroutine = StartCoroutine(MoveToPoint(worldPos));
             }
             DrugingAction();
         }

@@ -16,7 +16,7 @@ public class SyringeComponent : MonoBehaviour
     public bool isEmpty;
 
     //количество вылеченных целей
-    private int _indexer;
+    private int _healedTargetCount;
 
     //контроллер игрового процесса
     private GameCore.Managers.IGameplayManager _gamePlay;
@@ -234,7 +234,7 @@ public class SyringeComponent : MonoBehaviour
                     targetHP.gameObject.SetActive(false);
                     _gamePlay.UpdatePlayerProgress(Enumerators.TypeOfDisease.SYRINGE);
 
-                    _indexer++;
+                    _healedTargetCount++;
                 }
             }
 

@@ -155,14 +155,14 @@ namespace GameCore
         // teethData - list with two Transform component. This lists for rotation of teeth during animation
         private void GorwConnection(GameObject connection, object[] teethData)
         {
-            Transform rotationObject = connection.transform.Find("Line");
+            Transform line = connection.transform.Find("Line");
 
-            if (rotationObject.localScale.x > 0)
+            if (line.localScale.x > 0)
             {
                 return;
             }
 
-            object[] obj = new object[] { rotationObject };
+            object[] obj = new object[] { line };
             _timer.AddTimer(GrowProcess, obj, 0.01f, true);
 
             if (teethData[0] != null)
@@ -187,11 +187,11 @@ namespace GameCore
         // obj - first element is Transform of object, which will be increased
         private void GrowProcess(object[] obj)
         {
-            Transform rotationObject = obj[0] as Transform;
+            Transform line = obj[0] as Transform;
 
-            rotationObject.localScale = Vector3.MoveTowards(rotationObject.localScale, _lineScaling, Time.deltaTime * _speed);
+            line.localScale = Vector3.MoveTowards(line.localScale, _lineScaling, Time.deltaTime * _speed);
 
-            if (rotationObject.localScale.x >= 1.4f)
+            if (line.localScale.x >= 1.4f)
             {
                 _timer.StopTimer(GrowProcess);
             }

@@ -23,12 +23,12 @@ namespace GameCore
         // Returns: TRUE - if function will finish his job or FALSE - if not finish
         public static bool FadeIn(Image fadeObject)
         {
-            Color curTile = fadeObject.color;
+            Color color = fadeObject.color;
 
-            curTile.a = curTile.a + FADE_STEP * Time.deltaTime;
-            fadeObject.color = curTile;
+            color.a = color.a + FADE_STEP * Time.deltaTime;
+            fadeObject.color = color;
 
-            if (curTile.a >= 1)
+            if (color.a >= 1)
             {
                 return true;
             }
@@ -46,12 +46,12 @@ namespace GameCore
         // Returns: TRUE - if function will finish his job or FALSE - if not finish
         public static bool FadeOut(Image fadeObject)
         {
-            Color curTile = fadeObject.color;
+            Color color = fadeObject.color;
 
-            curTile.a = curTile.a - FADE_STEP * Time.deltaTime;
-            fadeObject.color = curTile;
+            color.a = color.a - FADE_STEP * Time.deltaTime;
+            fadeObject.color = color;
 
-            if (curTile.a <= 0)
+            if (color.a <= 0)
             {
                 return true;
             }

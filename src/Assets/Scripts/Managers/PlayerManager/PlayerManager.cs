@@ -34,11 +34,11 @@ namespace GameCore.Managers
         {
             while (_animalsQueue.Count != 4)
             {
-                AnimalTypes buffer = (AnimalTypes)Random.Range(0,4);
+                AnimalTypes animal = (AnimalTypes)Random.Range(0,4);
 
-                if (!_animalsQueue.Contains(buffer))
+                if (!_animalsQueue.Contains(animal))
                 {
-                    _animalsQueue.Add(buffer);
+                    _animalsQueue.Add(animal);
                 }
             }
         }

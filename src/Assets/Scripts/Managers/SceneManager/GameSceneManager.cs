@@ -80,10 +80,10 @@ namespace GameCore.Managers
     {
       try
       {
-        var getSceneName = (GameScene) Enum.Parse(typeof(GameScene), scene.name);
+        var loadedScene = (GameScene) Enum.Parse(typeof(GameScene), scene.name);
 
-        currentGameScene = getSceneName;
-        me_currentGameScene = getSceneName;
+        currentGameScene = loadedScene;
+        me_currentGameScene = loadedScene;
 
             if ( me_currentGameScene != GameScene._1_CHOOSE_LEVEL )
             YManager.InterstitialShow();
@@ -97,7 +97,7 @@ namespace GameCore.Managers
         
         if (_gameLevels != null && _gameLevels.Count != 0)
         {
-            var newState = _gameLevels.FirstOrDefault(x => x.Key == getSceneName).Value;
+            var newState = _gameLevels.FirstOrDefault(x => x.Key == loadedScene).Value;
             GameApp.Game.Instance.SetState(newState);
         }
         else

@@ -24,8 +24,8 @@ namespace CyraTo.Platforms.Ios
             }
             else
             {
-                long length = 0;
-                if (!long.TryParse(base.GetStoreIdentifier(), out length) || base.GetStoreIdentifier().Length != 10)
+                long storeIdNumber = 0;
+                if (!long.TryParse(base.GetStoreIdentifier(), out storeIdNumber) || base.GetStoreIdentifier().Length != 10)
                 {
                     Debug.LogError("Ios Store Identifier not correction");
                 }

@@ -38,8 +38,7 @@ public class CameraDrag : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
-            Vector3 mousePosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
-            _startDurg = new Vector3(Camera.main.ScreenToWorldPoint(mousePosition).x, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
+            _startDurg = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
 
             IsDragging = true;
 	        if (_cameraFollow.IsScrollingNow()&&_cameraFollow.IsFollowing())
@@ -64,8 +63,7 @@ public class CameraDrag : MonoBehaviour
 
         if (Input.GetMouseButton(0))
         {
-            Vector3 mousePositon = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
-            Vector3 endPosition = Camera.main.ScreenToWorldPoint(mousePositon);
+            Vector3 endPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             if (_cursorPositionCache != endPosition)
             {
@@ -94,9 +92,7 @@ public class CameraDrag : MonoBehaviour
             {
                 yield break;
             }
-            var rightCamX = _rightCamPoint.position;
-
-        if (rightCamX.x + 0.1f > _rightBlockPoint.position.x)
+            if (_rightCamPoint.position.x + 0.1f > _rightBlockPoint.position.x)
             {
                 gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x - 0.01f, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
                 yield return new WaitForEndOfFrame();
@@ -104,9 +100,7 @@ public class CameraDrag : MonoBehaviour
                 yield break;
             }
 
-            var leftCamX = _leftCamPoint.position;
-
-            if (leftCamX.x - 0.1f < _leftBlockingPoint.position.x)
+            if (_leftCamPoint.position.x - 0.1f < _leftBlockingPoint.position.x)
             {
                 gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x + 0.01f, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
 

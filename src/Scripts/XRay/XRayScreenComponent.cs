@@ -86,8 +86,6 @@ public class XRayScreenComponent : MonoBehaviour
     //конец сканирования
     private void ScaningFinished(object[] obj)
     {
-        var spine = obj[0] as Transform;
         _gamePlay.UpdatePlayerProgress(GameData.Enumerators.TypeOfDisease.PHLUS_SCAN);
-        var gamePage = Game.Instance.GetManager<IUIManager>().GetCurrentPage() as IGamepageFunctionality;
     }
 }

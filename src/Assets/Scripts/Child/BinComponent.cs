@@ -20,8 +20,7 @@ public class BinComponent : MonoBehaviour
 
     public HolderPoint GetFreePoint()
     {
-        var point = _holderPoints.FirstOrDefault(x => !x.IsBusy);
-        return point;
+        return _holderPoints.FirstOrDefault(x => !x.IsBusy);
     }
 
     //кладем предмет в свободную ячейку лотка

@@ -223,7 +223,7 @@ namespace GameCore.Managers
 
         private bool CheckFirstPartStatus()
         {
-            if (_cleanTeethCounter >= SMALL_STEP_GOAL && _cariesPart1Counter >= ZOND_AND_PLOMBA_GOAL && _rabbishCounter >= 3)
+            if (_cleanTeethCounter >= SMALL_STEP_GOAL && _cariesPart1Counter >= ZOND_AND_PLOMBA_GOAL && _rabbishCounter >= GOAL_COUNT)
             {
                 return true;
             }

@@ -39,8 +39,7 @@ public class ItemDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     {
         Vector2 pos;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(Canvas.transform as RectTransform, Input.mousePosition, Canvas.worldCamera, out pos);
-        var positon = Canvas.transform.TransformPoint(pos);
-        Cursor.position = positon; 
+        Cursor.position = Canvas.transform.TransformPoint(pos);
         gameObject.transform.localScale = new Vector3(1, 1, 1);
     }
     public void ReturnStarParent()

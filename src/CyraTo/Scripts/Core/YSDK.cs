@@ -59,10 +59,8 @@ namespace CyraTo.Core
             , string[] _rewardedAdUnit			// array index AD at code - reward
             , string[] _nativeAdUnit)			// array index AD at code - native
         {
-            int __network = (int)_adNetwork;
-
             if (m_isInit)
-                m_sdkA.Call("AddNetwork", __network, _appId, _bannerAdUnit, _interstitialAdUnit, _rewardedAdUnit, _nativeAdUnit);
+                m_sdkA.Call("AddNetwork", (int)_adNetwork, _appId, _bannerAdUnit, _interstitialAdUnit, _rewardedAdUnit, _nativeAdUnit);
         }
 
         // call on start

@@ -130,7 +130,7 @@ namespace GameCore
                 connection = _topBreckets[numberOfConnection];
                 connection.SetActive(true);
                 teethPackForRotation[0] = _topTeethForRotation[numberOfConnection];
-                if (numberOfConnection + 1 <= 6)
+                if (numberOfConnection + 1 <= COUNT_OF_TEETH)
                     teethPackForRotation[1] = _topTeethForRotation[numberOfConnection + 1];
             }
             else
@@ -138,7 +138,7 @@ namespace GameCore
                 connection = _bottomBreckets[numberOfConnection];
                 connection.SetActive(true);
                 teethPackForRotation[0] = _bottomTeethForRotation[numberOfConnection];
-                if (numberOfConnection + 1 <= 6)
+                if (numberOfConnection + 1 <= COUNT_OF_TEETH)
                     teethPackForRotation[1] = _bottomTeethForRotation[numberOfConnection + 1];
             }
 

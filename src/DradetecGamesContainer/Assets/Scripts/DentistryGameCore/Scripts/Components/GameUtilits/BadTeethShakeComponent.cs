@@ -23,8 +23,7 @@ public class BadTeethShakeComponent : MonoBehaviour
         if (GameApp.Game.Instance.GetManager<GameCore.Managers.IGameplayManager>().GetCurrentGameState() ==
             GameData.Enumerators.GamePhases.DENT_CLIP && collider.name == COLLISIOIN_OBJECT)
         {
-            GameObject badToothPart;
-            badToothPart = collider.gameObject.GetComponent<DentClipComponent>().badToothPart;
+            GameObject badToothPart = collider.gameObject.GetComponent<DentClipComponent>().badToothPart;
 
             if (badToothPart != null) { _anim.SetTrigger(STOP_SHAKE); }
             else { if(_anim.enabled) {  _anim.SetTrigger(START_SHAKE); }  }
@@ -36,8 +35,7 @@ public class BadTeethShakeComponent : MonoBehaviour
         if (GameApp.Game.Instance.GetManager<GameCore.Managers.IGameplayManager>().GetCurrentGameState() ==
             GameData.Enumerators.GamePhases.DENT_CLIP && collider.name == COLLISIOIN_OBJECT)
         {
-            GameObject badToothPart;
-            badToothPart = collider.gameObject.GetComponent<DentClipComponent>().badToothPart;
+            GameObject badToothPart = collider.gameObject.GetComponent<DentClipComponent>().badToothPart;
 
             if (badToothPart != null) { _anim.SetTrigger(STOP_SHAKE); }
             else { if(_anim.enabled) {  _anim.SetTrigger(START_SHAKE); }  }
